@@ -1,0 +1,12 @@
+namespace EvvoDex.Library.Controls
+{
+    /// <summary>
+    /// Names are parsed back from item text, so renaming breaks stored items.
+    /// </summary>
+    public enum GridStyles
+    {
+        Line,
+        Cross,
+        Dot,
+    }
+}

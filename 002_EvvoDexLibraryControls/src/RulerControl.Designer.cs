@@ -1,0 +1,37 @@
+namespace EvvoDex.Library.Controls {
+	public partial class RulerControl {
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing) {
+			if (disposing && (components != null)) {
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Component Designer generated code
+
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+			this.SuspendLayout();
+			this.BackColor = System.Drawing.SystemColors.Control;
+			this.DoubleBuffered = true;
+			this.Name = "RulerControl";
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.RulerControl_Paint);
+			this.ResumeLayout(false);
+		}
+
+		#endregion
+
+	}
+}

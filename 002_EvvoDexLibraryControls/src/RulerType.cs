@@ -1,0 +1,12 @@
+namespace EvvoDex.Library.Controls
+{
+    /// <summary>
+    /// Members keep their declared order, so stored numeric values depend on it.
+    /// </summary>
+    public enum RulerType
+    {
+        Corner,
+        Horizontal,
+        Vertical,
+    }
+}
