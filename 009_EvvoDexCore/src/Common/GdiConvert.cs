@@ -1,0 +1,56 @@
+using System;
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("EvvoDex.Core.Drawing.Fx20")]
+
+namespace EvvoDex.Core.Common
+{
+	/// <summary>
+	/// 線・塗り・色を System.Drawing のものに変換します。
+	/// </summary>
+	internal static class GdiConvert
+	{
+		/// <summary>
+		/// 不透明度を掛けた色を作成します。
+		/// </summary>
+		internal static System.Drawing.Color ToGdiColor(Color color, double opacity)
+		{
+			int alpha = (int)Math.Round(color.A * Math.Max(0.0, Math.Min(1.0, opacity)));
+			return System.Drawing.Color.FromArgb(alpha, color.R, color.G, color.B);
+		}
+
+		/// <summary>
+		/// 塗りを作成します。透明な塗りは null です。
+		/// </summary>
+		internal static System.Drawing.Brush CreateBrush(Brush brush, double opacity)
+		{
+			SolidBrush solid = brush as SolidBrush;
+			if (solid == null || solid.Type == BrushType.Transparent) { return null; }
+			return new System.Drawing.SolidBrush(ToGdiColor(solid.Color, opacity));
+		}
+
+		/// <summary>
+		/// 線を作成します。線幅は unit の単位系に換算します。描かない線は null です。
+		/// </summary>
+		internal static System.Drawing.Pen CreatePen(Pen pen, UnitType unit, double opacity)
+		{
+			if (pen == null || pen.DashStyle == DashStyle.None) { return null; }
+			SolidBrush solid = pen.Brush as SolidBrush;
+			if (solid == null || solid.Type == BrushType.Transparent) { return null; }
+
+			System.Drawing.Pen result = new System.Drawing.Pen(ToGdiColor(solid.Color, opacity), (float)UnitTypeConverter.ToValue(unit, pen.Unit, pen.Width));
+			result.DashStyle = (System.Drawing.Drawing2D.DashStyle)Enum.Parse(typeof(System.Drawing.Drawing2D.DashStyle), pen.DashStyle.ToString());
+			result.DashCap = pen.DashCap == LineCap.Round ? System.Drawing.Drawing2D.DashCap.Round
+				: pen.DashCap == LineCap.Triangle ? System.Drawing.Drawing2D.DashCap.Triangle : System.Drawing.Drawing2D.DashCap.Flat;
+			result.StartCap = ToGdiLineCap(pen.StartCap);
+			result.EndCap = ToGdiLineCap(pen.EndCap);
+			result.LineJoin = (System.Drawing.Drawing2D.LineJoin)Enum.Parse(typeof(System.Drawing.Drawing2D.LineJoin), pen.LineJoin.ToString());
+			return result;
+		}
+
+		private static System.Drawing.Drawing2D.LineCap ToGdiLineCap(LineCap cap)
+		{
+			return (System.Drawing.Drawing2D.LineCap)Enum.Parse(typeof(System.Drawing.Drawing2D.LineCap), cap.ToString());
+		}
+	}
+}
