@@ -34,7 +34,7 @@ namespace com.quadetix.sdk
 
                     // DTDs are prohibited and there is no resolver, so no external entities or
                     // documents are fetched while parsing.
-                    var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
+                    var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null, IgnoreWhitespace = true };
                     using (var reader = XmlReader.Create(stream, settings))
                     {
                         result = (XmlObject)serializer.Deserialize(reader);

@@ -93,9 +93,12 @@ namespace EvvoDex.Library.Controls
         #region methods
 
         #region Constructor
+        // Mono's ComboBox constructor sets DropDownStyle to DropDown before this class's constructor runs.
+        private bool _constructed;
         public DashStyleComboBox()
         {
             InitializeComponent();
+            _constructed = true;
         }
         #endregion
 
@@ -104,7 +107,7 @@ namespace EvvoDex.Library.Controls
         {
             base.OnDropDownStyleChanged(e);
             // Only DropDownList is accepted. Any other style throws once the base handler has run.
-            if (this.DropDownStyle != ComboBoxStyle.DropDownList)
+            if (_constructed && this.DropDownStyle != ComboBoxStyle.DropDownList)
                 throw new NotSupportedException();
         }
         protected override void OnDrawItem(DrawItemEventArgs e)

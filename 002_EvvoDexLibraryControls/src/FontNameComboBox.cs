@@ -5,6 +5,9 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 
 using EvvoDex.Core.Common;
+using Color=System.Drawing.Color;
+using FontStyle=System.Drawing.FontStyle;
+using SolidBrush=System.Drawing.SolidBrush;
 
 namespace EvvoDex.Library.Controls
 {
@@ -272,6 +275,9 @@ namespace EvvoDex.Library.Controls
 
         #region 初期化
 
+        // Mono's ComboBox constructor sets DropDownStyle to DropDown before this class's constructor runs.
+        private bool _constructed;
+
         /// <summary>
         /// フォント名コンボボックスクラスのインスタンスを初期化します。
         /// </summary>
@@ -280,6 +286,7 @@ namespace EvvoDex.Library.Controls
             #region コントロールの初期化を行う
 
             this.InitializeComponent();
+            this._constructed=true;
 
             #endregion
         }
@@ -304,7 +311,7 @@ namespace EvvoDex.Library.Controls
 
             // The base handler runs first and then the exception is thrown. The style has already
             // changed by the time it is thrown.
-            if (this.DropDownStyle!=ComboBoxStyle.DropDownList)
+            if (this._constructed && this.DropDownStyle!=ComboBoxStyle.DropDownList)
             {
                 // エラー処理
 

@@ -60,9 +60,12 @@ namespace EvvoDex.Library.Controls
             }
         }
 
+        // Mono's ComboBox constructor sets DropDownStyle to DropDown before this class's constructor runs.
+        private bool _constructed;
         public GridStyleComboBox()
         {
             InitializeComponent();
+            _constructed = true;
         }
 
         /// <summary>Raises the System.Windows.Forms.ComboBox.DropDownStyleChanged event.</summary>
@@ -72,7 +75,7 @@ namespace EvvoDex.Library.Controls
             base.OnDropDownStyleChanged(e);
 
             // Keep DropDownStyle at ComboBoxStyle.DropDownList always.
-            if (DropDownStyle != ComboBoxStyle.DropDownList)
+            if (_constructed && DropDownStyle != ComboBoxStyle.DropDownList)
             {
                 throw new NotSupportedException();
             }

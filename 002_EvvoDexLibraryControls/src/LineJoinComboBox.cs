@@ -7,6 +7,8 @@ using System.Windows.Forms;
 
 using EvvoDex.Core.Common;
 using LineJoin=EvvoDex.Core.Common.LineJoin;
+using Color=System.Drawing.Color;
+using Pen=System.Drawing.Pen;
 
 namespace EvvoDex.Library.Controls
 {
@@ -166,6 +168,9 @@ namespace EvvoDex.Library.Controls
 
         #region 初期化
 
+        // Mono's ComboBox constructor sets DropDownStyle to DropDown before this class's constructor runs.
+        private bool _constructed;
+
         /// <summary>
         /// 線の結合部コンボボックスクラスのインスタンスを初期化します。
         /// </summary>
@@ -174,6 +179,7 @@ namespace EvvoDex.Library.Controls
             #region コントロールの初期化を行う
 
             this.InitializeComponent();
+            this._constructed=true;
 
             #endregion
         }
@@ -196,7 +202,7 @@ namespace EvvoDex.Library.Controls
 
             base.OnDropDownStyleChanged(e);
 
-            if (this.DropDownStyle!=ComboBoxStyle.DropDownList)
+            if (this._constructed && this.DropDownStyle!=ComboBoxStyle.DropDownList)
             {
                 // エラー処理
 

@@ -1,12 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
-using Quadetix.LayoutUtilities.Common.Barcodes;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
 using Quadetix.LayoutUtilities.Common.Exports;
-using Quadetix.LayoutUtilities.Common.ExportImports;
-using Quadetix.LayoutUtilities.Common.Imports;
 using Quadetix.LayoutUtilities.Common.Parts;
 
 namespace Quadetix.LayoutUtilities.Common

@@ -7,9 +7,7 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Quadetix.LayoutUtilities.Common;
 using EvvoDex.Core.Common;
-using EvvoDex.Core.Parts.Frame;
 using EvvoDex.Library.Controls;
-using EvvoDex.Library.Controls.Parts;
 using Permissions = System.Security.Permissions;
 using Properties = Quadetix.LayoutUtilities.Common.Properties;
 

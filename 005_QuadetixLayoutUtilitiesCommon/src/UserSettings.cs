@@ -49,6 +49,23 @@ namespace Quadetix.LayoutUtilities.Common
 
         #endregion
 
+        #region プロパティ:ラベルプリンター設定
+
+        private static Exports.LabelPrinterSettings _labelSettings;
+        /// <summary>
+        /// ラベルプリンター設定（最初の参照で既定のファイルから読み込みます）
+        /// </summary>
+        public static Exports.LabelPrinterSettings Label
+        {
+            get
+            {
+                if (_labelSettings == null) { _labelSettings = Exports.LabelPrinterSettings.Load(null); }
+                return _labelSettings;
+            }
+        }
+
+        #endregion
+
         #region プロパティ:管理設定
 
         private static ManagerSettings _managerSettings;

@@ -6,6 +6,7 @@ using System.Security.Permissions;
 using System.Threading;
 using EvvoDex.Core.Common;
 using QRMAKERADLib;
+using Color = System.Drawing.Color;
 
 namespace EvvoDex.Library.Barcode
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using com.quadetix.sdk;
 using com.quadetix.sdk.poslayout;
+using CSJPOSLib;
 
 namespace ReceiptPrint
 {
@@ -284,6 +285,8 @@ namespace ReceiptPrint
             result = lpe.AddFrame(frame);
             // Frame4(切取線部)
             frame = lpe.InitFrame("Frame4");
+            // フレームを追加する。
+            result = lpe.AddFrame(frame);
 
             ////////////////////////////////
             // 印刷実行

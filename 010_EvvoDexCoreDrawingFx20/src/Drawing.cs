@@ -77,7 +77,7 @@ namespace EvvoDex.Core.Drawing.Fx20
 			{
 				if (fill != null) { g.FillRectangle(fill, r); }
 			}
-			using (System.Drawing.Pen stroke = GdiConvert.CreatePen(pen, _units.Peek(), opacity))
+			using (System.Drawing.Pen stroke = GdiConvert.CreatePen(pen, _units.Peek(), opacity, g))
 			{
 				if (stroke != null) { g.DrawRectangle(stroke, r.X, r.Y, r.Width, r.Height); }
 			}

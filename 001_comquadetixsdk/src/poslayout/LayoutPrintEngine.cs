@@ -341,12 +341,12 @@ namespace com.quadetix.sdk.poslayout
 				//PrintFrameの生成中にエラーが発生した場合
 				result = ex.Result;
 				// The printer exception carries its own result code, which is returned unchanged.
-				Trace.WriteLine(ex.Message);
+				System.Diagnostics.Trace.WriteLine(ex.Message);
 			}
 			catch (Exception ex)
 			{
 				result = LPEConst.CPE_E_OTHER;
-				Trace.WriteLine(ex.Message);
+				System.Diagnostics.Trace.WriteLine(ex.Message);
 			}
 
 			return result;
@@ -401,7 +401,7 @@ namespace com.quadetix.sdk.poslayout
 								foreach (ElementHost host in pageKp.ElementHosts)
 								{
 									//部品の名前が一緒
-									if (host.ElementType == ElementType.PrintText && host.Name == page.SearchPartsName)
+									if (host.ElementType == ElementTypes.FieldText && host.Name == page.SearchPartsName)
 									{
 										//文言が一緒
 										if (host.ElementData == page.SearchKeyword)

@@ -147,30 +147,30 @@ namespace com.quadetix.sdk.poslayout
             {
                 switch (elementHost.ElementType)
                 {
-                    case ElementTypes.Text:
+                    case ElementTypes.FieldText:
                         this.PartsList.Add(new PartsText(elementHost, option));
                         break;
-                    case ElementTypes.Image:
+                    case ElementTypes.FieldImage:
                         this.PartsList.Add(new PartsImage(elementHost, option));
                         break;
-                    case ElementTypes.Barcode:
+                    case ElementTypes.FieldBarcode:
                         switch (elementHost.CodeType)
                         {
-                            case BarcodeTypes.QRCode:
+                            case BarcodeTypes.QrCode:
                                 this.PartsList.Add(new PartsQrcode(elementHost, option));
                                 break;
-                            case BarcodeTypes.PDF417:
+                            case BarcodeTypes.Pdf417:
                                 this.PartsList.Add(new PartsPdf417(elementHost, option));
                                 break;
-                            case BarcodeTypes.UPCA:
-                            case BarcodeTypes.UPCE:
-                            case BarcodeTypes.JAN13:
-                            case BarcodeTypes.JAN8:
-                            case BarcodeTypes.CODE39:
-                            case BarcodeTypes.ITF:
-                            case BarcodeTypes.NW7:
-                            case BarcodeTypes.CODE128:
-                            case BarcodeTypes.GS1_128:
+                            case BarcodeTypes.UpcA:
+                            case BarcodeTypes.UpcE:
+                            case BarcodeTypes.Ean13:
+                            case BarcodeTypes.Ean8:
+                            case BarcodeTypes.Code39:
+                            case BarcodeTypes.Itf:
+                            case BarcodeTypes.Codabar:
+                            case BarcodeTypes.Code128:
+                            case BarcodeTypes.Ean128:
                                 this.PartsList.Add(new PartsBarcode(elementHost, option));
                                 break;
                             default:

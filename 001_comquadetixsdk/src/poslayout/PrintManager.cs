@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using EvvoDex.Core.Parts;
+using CSJPOSLib;
 
 namespace com.quadetix.sdk.poslayout
 {

@@ -59,8 +59,8 @@ namespace com.quadetix.sdk.poslayout
         #region Properties
         /// <summary>
         /// Only modes 3 and 4 are accepted, and setting the current mode again does nothing.
-        /// _mapMode is updated only after the conversions, so the PaperFeed setter checks the
-        /// converted value against the old mode's range.
+        /// _mapMode is updated before the conversions, so the PaperFeed setter checks the
+        /// converted value against the new mode's range.
         /// </summary>
         public virtual int MapMode
         {
@@ -73,8 +73,10 @@ namespace com.quadetix.sdk.poslayout
                     case 4:
                         if (value != _mapMode)
                         {
+                            int oldMapMode = _mapMode;
+                            _mapMode = value;
                             // change unit
-                            if (_mapMode == 4)
+                            if (oldMapMode == 4)
                             {
                                 // metric to english
                                 this.PaperFeed = MetricToEnglish(this.PaperFeed);
@@ -92,7 +94,6 @@ namespace com.quadetix.sdk.poslayout
                                 this.MarginY = EnglishToMetric(this.MarginY);
                                 this.PrintableWidth = EnglishToMetric(this.PrintableWidth);
                             }
-                            _mapMode = value;
                         }
                         break;
                     default: throw new ArgumentOutOfRangeException();

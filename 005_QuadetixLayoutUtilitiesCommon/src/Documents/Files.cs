@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using EvvoDex.Core.Common;
 
 using Quadetix.LayoutUtilities.Common.Properties;
-using Quadetix.LayoutUtilities.Common.TraceDlg;
 
 #endregion
 

@@ -490,7 +490,7 @@ namespace Quadetix.LayoutUtilities.Common.Documents
 			set
 			{
 				// 最小ページサイズ以下は設定不可
-				if (value < MinimumPageWidth)
+				if (value < MinimumPageLength)
 				{
 					throw new ArgumentOutOfRangeException();
 				}

@@ -140,7 +140,7 @@ namespace Quadetix.LayoutUtilities.Common.Exports
 
             PaperMedia item = (PaperMedia)this.comboBoxPaperMedia.SelectedItem;
             // ロール紙なら
-            if (item == PaperMedia.Roll)
+            if (item == PaperMedia.Normal_Paper)
             {
                 // Roll paper offers every CutterMode.
                 this.addRangeItems(typeof(CutterMode), this.comboBoxCutterMode);
@@ -184,7 +184,7 @@ namespace Quadetix.LayoutUtilities.Common.Exports
             CutterMode cutterMode = (CutterMode)this.comboBoxCutterMode.SelectedItem;
 
             // ロール紙 かつ NoCutの場合のみ有効
-            this.numericUpDownPaperFeed.Enabled = paperMedia == PaperMedia.Roll && cutterMode == CutterMode.NoCut;
+            this.numericUpDownPaperFeed.Enabled = paperMedia == PaperMedia.Normal_Paper && cutterMode == CutterMode.NoCut;
         }
 
         /// <summary>

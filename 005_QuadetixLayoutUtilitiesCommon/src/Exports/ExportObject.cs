@@ -918,8 +918,8 @@ namespace Quadetix.LayoutUtilities.Common.Exports
 
 			// 便宜的に解像度が標準解像度の場合、微小に変更して描画しています。
 			// （内部の描画ロジックの都合）
-			var printerResolutionX = Document.PrinterResolutionX;
-			var printerResolutionY = Document.PrinterResolutionY;
+			double printerResolutionX = Document.PrinterResolutionX;
+			double printerResolutionY = Document.PrinterResolutionY;
 			// A 203 dpi resolution is treated as 203.2, which is exactly 8 dots per millimetre.
 			// This keeps pixel sizes whole numbers in millimetre units.
 			if (Document.PrinterResolutionX == 203)

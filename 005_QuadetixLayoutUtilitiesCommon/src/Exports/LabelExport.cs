@@ -9,7 +9,6 @@ using Quadetix.LayoutUtilities.Common.Parts;
 using Quadetix.LayoutUtilities.Common.Properties;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
-using EvvoDex.Core.Parts.Barcode;
 using EvvoDex.Core.Parts.Group;
 
 namespace Quadetix.LayoutUtilities.Common.Exports

@@ -21,7 +21,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
         /// The array is kept as passed rather than copied. A null array makes Match throw when it
         /// enumerates CodeTypes.
         /// </summary>
-        public BarcodeTypeAttribute(enumCodeType[] types)
+        public BarcodeTypeAttribute(params enumCodeType[] types)
         {
             _types = types;
         }

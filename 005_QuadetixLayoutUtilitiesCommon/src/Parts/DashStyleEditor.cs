@@ -195,7 +195,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
         public DashCapEditor()
         {
             // The position must be set before SetDefaultItems so the right set of caps is listed.
-            this.listBox.LineCapPosition = LineCapPosition.DashCap;
+            this.listBox.LineCapPosition = LineCapPosition.Dash;
             this.listBox.SetDefaultItems();
 
             this.listBox.Height = this.listBox.PreferredHeight;
@@ -211,7 +211,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
         public StartCapEditor()
         {
             // The position must be set before SetDefaultItems so the list matches start caps.
-            this.listBox.LineCapPosition = LineCapPosition.StartCap;
+            this.listBox.LineCapPosition = LineCapPosition.Start;
             this.listBox.SetDefaultItems();
 
             this.listBox.Height = this.listBox.PreferredHeight;
@@ -227,7 +227,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
         public EndCapEditor()
         {
             // The position must be set before SetDefaultItems so the list matches end caps.
-            this.listBox.LineCapPosition = LineCapPosition.EndCap;
+            this.listBox.LineCapPosition = LineCapPosition.End;
             this.listBox.SetDefaultItems();
 
             this.listBox.Height = this.listBox.PreferredHeight;

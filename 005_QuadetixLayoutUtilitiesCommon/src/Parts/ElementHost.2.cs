@@ -18,7 +18,6 @@ using EvvoDex.Core.Parts.Group;
 using Quadetix.LayoutUtilities.Common.Properties;
 using userSettings = Quadetix.LayoutUtilities.Common.UserSettings;
 
-using EvvoDex.Library.BarcodeAd;
 
 namespace Quadetix.LayoutUtilities.Common.Parts
 {
@@ -312,10 +311,13 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 
 
 		#region NameChanging
+		private NameChangingEventHandler p;
+		private EventHandler q;
+
 		/// <summary>
 		/// NameChanging
 		/// </summary>
-		public event NameChangingEventHandler NameChanging
+		public new event NameChangingEventHandler NameChanging
 		{
 			add
 			{

@@ -11,8 +11,9 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 	using EvvoDex.Core.Parts;
 	using EvvoDex.Core.Parts.Frames;
 
-	using EvvoDex.Library.BarcodeAd;
 	using Quadetix.LayoutUtilities.Common.Properties;
+	using ConfigSettings = EvvoDex.Core.Common.ConfigSettings;
+	using Trace = Quadetix.LayoutUtilities.Common.Trace;
 
 	public partial class ElementHost : PartsBase, ICustomTypeDescriptor
 	{

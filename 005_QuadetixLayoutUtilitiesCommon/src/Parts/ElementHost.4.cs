@@ -678,7 +678,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 				try
 				{
 					FieldBarcode barcode = FieldBarcode;
-					retVal = barcode.EccLevel;
+					retVal = (QrEccLevel)barcode.EccLevel;
 				}
 				catch (Exception exc)
 				{
@@ -692,7 +692,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 				try
 				{
 					FieldBarcode barcode = FieldBarcode;
-					barcode.EccLevel = value;
+					barcode.EccLevel = (QRMAKERADLib.enumEccLevel)value;
 				}
 				catch (Exception exc)
 				{
@@ -783,7 +783,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 				try
 				{
 					FieldBarcode barcode = FieldBarcode;
-					retVal = barcode.ModelNo;
+					retVal = (QrModelNo)barcode.ModelNo;
 				}
 				catch (Exception exc)
 				{
@@ -797,7 +797,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 				try
 				{
 					FieldBarcode barcode = FieldBarcode;
-					barcode.ModelNo = value;
+					barcode.ModelNo = (QRMAKERADLib.enumModelNo)value;
 				}
 				catch (Exception exc)
 				{

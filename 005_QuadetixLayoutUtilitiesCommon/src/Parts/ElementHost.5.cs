@@ -8,7 +8,6 @@ using EvvoDex.Core.Common;
 
 using EvvoDex.Core.Parts;
 using EvvoDex.Core.Parts.Frames;
-using BarcodeAd = EvvoDex.Library.BarcodeAd;
 using QRMAKERADLib;
 
 namespace Quadetix.LayoutUtilities.Common.Parts
@@ -317,7 +316,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 				GS1CompositeModel value = GS1CompositeModel.RSS14StdCCA;
 				try
 				{
-					value = this.FieldBarcode.CompositeModel;
+					value = (GS1CompositeModel)this.FieldBarcode.CompositeModel;
 				}
 				catch (System.Exception e)
 				{
@@ -329,7 +328,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 			{
 				try
 				{
-					this.FieldBarcode.CompositeModel = value;
+					this.FieldBarcode.CompositeModel = (QRMAKERADLib.enumCompositeModel)value;
 				}
 				catch (System.Exception e)
 				{
@@ -511,7 +510,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 				GS1DatabarModel value = GS1DatabarModel.RSS14Std;
 				try
 				{
-					value = this.FieldBarcode.RssModel;
+					value = (GS1DatabarModel)this.FieldBarcode.RssModel;
 				}
 				catch (System.Exception e)
 				{
@@ -523,7 +522,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 			{
 				try
 				{
-					this.FieldBarcode.RssModel = value;
+					this.FieldBarcode.RssModel = (QRMAKERADLib.enumRSSModel)value;
 				}
 				catch (System.Exception e)
 				{

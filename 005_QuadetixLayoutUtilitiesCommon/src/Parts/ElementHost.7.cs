@@ -4,7 +4,6 @@ using System.Drawing.Design;
 
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
-using EvvoDex.Core.Parts.Decorators;
 using EvvoDex.Core.Parts.Figures;
 using EvvoDex.Core.Parts.Group;
 using EvvoDex.Library.Controls;
@@ -285,7 +284,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 				{
 					// An out-of-range width throws here and is caught below, so the value is
 					// rejected with only a warning trace and the old width stays.
-					if (value < this.MinimumStrokeWidth || this.MaximumStrokeWidth < value)
+					if (value < MinimumStrokeWidth || MaximumStrokeWidth < value)
 						throw new ArgumentOutOfRangeException();
 
 					GroupBase group = this.ElementParts as GroupBase;

@@ -34,10 +34,6 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 
 		#region イベント
 		/// <summary>
-		/// ユーザーオブジェクトを名前変更中に発生します。
-		/// </summary>
-		public new event NameChangingEventHandler NameChanging;
-		/// <summary>
 		/// ユーザーオブジェクトを名前変更後に発生します。
 		/// </summary>
 		public new event EventHandler NameChanged;

@@ -27,6 +27,19 @@ namespace Quadetix.LayoutUtilities.Common.Parts
         }
 
         /// <summary>
+        /// 表示名をリソースから取得する場合は、このコンストラクタを使います。
+        /// リソース名は「enum型名_定数名」です（例: PrintMethod_Transfer）。
+        /// </summary>
+        /// <param name="value">enumの定数</param>
+        /// <param name="resourceType">静的プロパティ ResourceManager を持つリソースクラス</param>
+        public EnumDisplayNameAttribute(object value, Type resourceType)
+        {
+            System.Resources.ResourceManager manager = (System.Resources.ResourceManager)resourceType
+                .GetProperty("ResourceManager", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null, null);
+            _name = manager.GetString(value.GetType().Name + "_" + value);
+        }
+
+        /// <summary>
         /// デザイン時の文字列を取得します。
         /// </summary>
         public string Name

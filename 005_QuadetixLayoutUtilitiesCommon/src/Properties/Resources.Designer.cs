@@ -153,6 +153,56 @@ namespace Quadetix.LayoutUtilities.Common.Properties {
                 return ResourceManager.GetString("DialogFileSaveTitle", resourceCulture);
             }
         }
+        public static string DialogLabelCsvFilter {
+            get {
+                return ResourceManager.GetString("DialogLabelCsvFilter", resourceCulture);
+            }
+        }
+        public static string DialogLabelErrorMessage1 {
+            get {
+                return ResourceManager.GetString("DialogLabelErrorMessage1", resourceCulture);
+            }
+        }
+        public static string DialogLabelErrorMessage2 {
+            get {
+                return ResourceManager.GetString("DialogLabelErrorMessage2", resourceCulture);
+            }
+        }
+        public static string DialogLabelErrorMessage3 {
+            get {
+                return ResourceManager.GetString("DialogLabelErrorMessage3", resourceCulture);
+            }
+        }
+        public static string DialogLabelErrorMessage4 {
+            get {
+                return ResourceManager.GetString("DialogLabelErrorMessage4", resourceCulture);
+            }
+        }
+        public static string DialogLabelErrorMessage5 {
+            get {
+                return ResourceManager.GetString("DialogLabelErrorMessage5", resourceCulture);
+            }
+        }
+        public static string DialogLabelErrorMessage6 {
+            get {
+                return ResourceManager.GetString("DialogLabelErrorMessage6", resourceCulture);
+            }
+        }
+        public static string DialogLabelExportFilter {
+            get {
+                return ResourceManager.GetString("DialogLabelExportFilter", resourceCulture);
+            }
+        }
+        public static string DialogLabelExportTitle {
+            get {
+                return ResourceManager.GetString("DialogLabelExportTitle", resourceCulture);
+            }
+        }
+        public static string DialogLabelSuccessMessage {
+            get {
+                return ResourceManager.GetString("DialogLabelSuccessMessage", resourceCulture);
+            }
+        }
         public static string DisplayFormat_RecentFile {
             get {
                 return ResourceManager.GetString("DisplayFormat_RecentFile", resourceCulture);
@@ -186,6 +236,26 @@ namespace Quadetix.LayoutUtilities.Common.Properties {
         public static string DocumentTitle {
             get {
                 return ResourceManager.GetString("DocumentTitle", resourceCulture);
+            }
+        }
+        public static string Label_TrueTypeFont_Name1 {
+            get {
+                return ResourceManager.GetString("Label_TrueTypeFont_Name1", resourceCulture);
+            }
+        }
+        public static string Label_TrueTypeFont_Name2 {
+            get {
+                return ResourceManager.GetString("Label_TrueTypeFont_Name2", resourceCulture);
+            }
+        }
+        public static string Label_TrueTypeFont_Name3 {
+            get {
+                return ResourceManager.GetString("Label_TrueTypeFont_Name3", resourceCulture);
+            }
+        }
+        public static string Label_TrueTypeFont_Name4 {
+            get {
+                return ResourceManager.GetString("Label_TrueTypeFont_Name4", resourceCulture);
             }
         }
         public static string Message_DamagedFile {

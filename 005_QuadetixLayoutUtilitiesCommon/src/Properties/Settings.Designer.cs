@@ -1115,5 +1115,852 @@ namespace Quadetix.LayoutUtilities.Common.Properties
                 return ((string)(this["Export_FileExtension2"]));
             }
         }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(".TXT")]
+        public string LabelExport_FileExtension
+        {
+            get
+            {
+                return ((string)(this["LabelExport_FileExtension"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("LabelPrinterSettings.json")]
+        public string LabelPrinterSettings_FileName
+        {
+            get
+            {
+                return ((string)(this["LabelPrinterSettings_FileName"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Droid Sans Fallback")]
+        public string Label_ChineseFont_Name
+        {
+            get
+            {
+                return ((string)(this["Label_ChineseFont_Name"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("99")]
+        public int Label_Command_BackupSpeed
+        {
+            get
+            {
+                return ((int)(this["Label_Command_BackupSpeed"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("99")]
+        public int Label_Command_DoubleHeat
+        {
+            get
+            {
+                return ((int)(this["Label_Command_DoubleHeat"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("99")]
+        public int Label_Command_FeedSpeed
+        {
+            get
+            {
+                return ((int)(this["Label_Command_FeedSpeed"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_HorizontalOffset
+        {
+            get
+            {
+                return ((int)(this["Label_Command_HorizontalOffset"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool Label_Command_IsPrintMedia
+        {
+            get
+            {
+                return ((bool)(this["Label_Command_IsPrintMedia"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool Label_Command_IsPrintOffset
+        {
+            get
+            {
+                return ((bool)(this["Label_Command_IsPrintOffset"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("99")]
+        public int Label_Command_LabelSensor
+        {
+            get
+            {
+                return ((int)(this["Label_Command_LabelSensor"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
+        public int Label_Command_MediaHandling
+        {
+            get
+            {
+                return ((int)(this["Label_Command_MediaHandling"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("999")]
+        public int Label_Command_Offset_Maximum
+        {
+            get
+            {
+                return ((int)(this["Label_Command_Offset_Maximum"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-999")]
+        public int Label_Command_Offset_Minimum
+        {
+            get
+            {
+                return ((int)(this["Label_Command_Offset_Minimum"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("99")]
+        public int Label_Command_PrintDarkness
+        {
+            get
+            {
+                return ((int)(this["Label_Command_PrintDarkness"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("99")]
+        public int Label_Command_PrintMethod
+        {
+            get
+            {
+                return ((int)(this["Label_Command_PrintMethod"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("99")]
+        public int Label_Command_PrintSpeed
+        {
+            get
+            {
+                return ((int)(this["Label_Command_PrintSpeed"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
+        public int Label_Command_Quantity
+        {
+            get
+            {
+                return ((int)(this["Label_Command_Quantity"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("9999")]
+        public int Label_Command_Quantity_Maximum
+        {
+            get
+            {
+                return ((int)(this["Label_Command_Quantity_Maximum"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
+        public int Label_Command_Quantity_Minimum
+        {
+            get
+            {
+                return ((int)(this["Label_Command_Quantity_Minimum"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("99")]
+        public int Label_Command_SensorLocation
+        {
+            get
+            {
+                return ((int)(this["Label_Command_SensorLocation"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("99")]
+        public int Label_Command_SlewSpeed
+        {
+            get
+            {
+                return ((int)(this["Label_Command_SlewSpeed"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StartOffset_Inch
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StartOffset_Inch"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("394")]
+        public int Label_Command_StartOffset_Inch_Maximum
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StartOffset_Inch_Maximum"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-394")]
+        public int Label_Command_StartOffset_Inch_Minimum
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StartOffset_Inch_Minimum"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StartOffset_Mm
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StartOffset_Mm"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1000")]
+        public int Label_Command_StartOffset_Mm_Maximum
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StartOffset_Mm_Maximum"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-1000")]
+        public int Label_Command_StartOffset_Mm_Minimum
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StartOffset_Mm_Minimum"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_CutPause_Inch
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_CutPause_Inch"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_CutPause_Mm
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_CutPause_Mm"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_Cut_Inch
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_Cut_Inch"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_Cut_Mm
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_Cut_Mm"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_Dispenses_Inch
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_Dispenses_Inch"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_Dispenses_Mm
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_Dispenses_Mm"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_None_Inch
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_None_Inch"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_None_Mm
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_None_Mm"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_Pause_Inch
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_Pause_Inch"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_Pause_Mm
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_Pause_Mm"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_PeelOff_Inch
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_PeelOff_Inch"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_PeelOff_Mm
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_PeelOff_Mm"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_Rewind_Inch
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_Rewind_Inch"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_Rewind_Mm
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_Rewind_Mm"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_TearOff_Inch
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_TearOff_Inch"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_StopOffset_TearOff_Mm
+        {
+            get
+            {
+                return ((int)(this["Label_Command_StopOffset_TearOff_Mm"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Command_VerticalOffset
+        {
+            get
+            {
+                return ((int)(this["Label_Command_VerticalOffset"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("3")]
+        public int Label_DecimalPlaces_Inch
+        {
+            get
+            {
+                return ((int)(this["Label_DecimalPlaces_Inch"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("2")]
+        public int Label_DecimalPlaces_Mm
+        {
+            get
+            {
+                return ((int)(this["Label_DecimalPlaces_Mm"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("64")]
+        public int Label_Description_MaxLength
+        {
+            get
+            {
+                return ((int)(this["Label_Description_MaxLength"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("S50")]
+        public global::Quadetix.LayoutUtilities.Common.Exports.DownloadFontId Label_DownloadFont_Id1
+        {
+            get
+            {
+                return ((global::Quadetix.LayoutUtilities.Common.Exports.DownloadFontId)(this["Label_DownloadFont_Id1"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("S51")]
+        public global::Quadetix.LayoutUtilities.Common.Exports.DownloadFontId Label_DownloadFont_Id2
+        {
+            get
+            {
+                return ((global::Quadetix.LayoutUtilities.Common.Exports.DownloadFontId)(this["Label_DownloadFont_Id2"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("S52")]
+        public global::Quadetix.LayoutUtilities.Common.Exports.DownloadFontId Label_DownloadFont_Id3
+        {
+            get
+            {
+                return ((global::Quadetix.LayoutUtilities.Common.Exports.DownloadFontId)(this["Label_DownloadFont_Id3"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("S53")]
+        public global::Quadetix.LayoutUtilities.Common.Exports.DownloadFontId Label_DownloadFont_Id4
+        {
+            get
+            {
+                return ((global::Quadetix.LayoutUtilities.Common.Exports.DownloadFontId)(this["Label_DownloadFont_Id4"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("DejaVu Sans")]
+        public string Label_DownloadFont_Name
+        {
+            get
+            {
+                return ((string)(this["Label_DownloadFont_Name"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Droid Sans Fallback")]
+        public string Label_JapaneseFont_Name
+        {
+            get
+            {
+                return ((string)(this["Label_JapaneseFont_Name"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("16")]
+        public int Label_KanjiFontSize_Dpi203_Dot16
+        {
+            get
+            {
+                return ((int)(this["Label_KanjiFontSize_Dpi203_Dot16"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("24")]
+        public int Label_KanjiFontSize_Dpi203_Dot24
+        {
+            get
+            {
+                return ((int)(this["Label_KanjiFontSize_Dpi203_Dot24"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("32")]
+        public int Label_KanjiFontSize_Dpi203_Dot32
+        {
+            get
+            {
+                return ((int)(this["Label_KanjiFontSize_Dpi203_Dot32"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("48")]
+        public int Label_KanjiFontSize_Dpi203_Dot48
+        {
+            get
+            {
+                return ((int)(this["Label_KanjiFontSize_Dpi203_Dot48"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("24")]
+        public int Label_KanjiFontSize_Dpi300_Dot16
+        {
+            get
+            {
+                return ((int)(this["Label_KanjiFontSize_Dpi300_Dot16"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("35")]
+        public int Label_KanjiFontSize_Dpi300_Dot24
+        {
+            get
+            {
+                return ((int)(this["Label_KanjiFontSize_Dpi300_Dot24"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("47")]
+        public int Label_KanjiFontSize_Dpi300_Dot32
+        {
+            get
+            {
+                return ((int)(this["Label_KanjiFontSize_Dpi300_Dot32"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("71")]
+        public int Label_KanjiFontSize_Dpi300_Dot48
+        {
+            get
+            {
+                return ((int)(this["Label_KanjiFontSize_Dpi300_Dot48"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Droid Sans Fallback")]
+        public string Label_KoreanFont_Name
+        {
+            get
+            {
+                return ((string)(this["Label_KoreanFont_Name"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("5")]
+        public int Label_Merge_InputDevice
+        {
+            get
+            {
+                return ((int)(this["Label_Merge_InputDevice"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int Label_Merge_PrintType
+        {
+            get
+            {
+                return ((int)(this["Label_Merge_PrintType"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("DejaVu Sans")]
+        public string Label_SmoothFont_Name
+        {
+            get
+            {
+                return ((string)(this["Label_SmoothFont_Name"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("DejaVu Sans Mono")]
+        public string Label_SystemFont_Name
+        {
+            get
+            {
+                return ((string)(this["Label_SystemFont_Name"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("8")]
+        public int Label_SystemFont_Size0
+        {
+            get
+            {
+                return ((int)(this["Label_SystemFont_Size0"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("12")]
+        public int Label_SystemFont_Size1
+        {
+            get
+            {
+                return ((int)(this["Label_SystemFont_Size1"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("16")]
+        public int Label_SystemFont_Size2
+        {
+            get
+            {
+                return ((int)(this["Label_SystemFont_Size2"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("20")]
+        public int Label_SystemFont_Size3
+        {
+            get
+            {
+                return ((int)(this["Label_SystemFont_Size3"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("24")]
+        public int Label_SystemFont_Size4
+        {
+            get
+            {
+                return ((int)(this["Label_SystemFont_Size4"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("32")]
+        public int Label_SystemFont_Size5
+        {
+            get
+            {
+                return ((int)(this["Label_SystemFont_Size5"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("48")]
+        public int Label_SystemFont_Size6
+        {
+            get
+            {
+                return ((int)(this["Label_SystemFont_Size6"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("S24")]
+        public global::Quadetix.LayoutUtilities.Common.Exports.TrueTypeFontId Label_TrueTypeFont_Id1
+        {
+            get
+            {
+                return ((global::Quadetix.LayoutUtilities.Common.Exports.TrueTypeFontId)(this["Label_TrueTypeFont_Id1"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("S25")]
+        public global::Quadetix.LayoutUtilities.Common.Exports.TrueTypeFontId Label_TrueTypeFont_Id2
+        {
+            get
+            {
+                return ((global::Quadetix.LayoutUtilities.Common.Exports.TrueTypeFontId)(this["Label_TrueTypeFont_Id2"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("S26")]
+        public global::Quadetix.LayoutUtilities.Common.Exports.TrueTypeFontId Label_TrueTypeFont_Id3
+        {
+            get
+            {
+                return ((global::Quadetix.LayoutUtilities.Common.Exports.TrueTypeFontId)(this["Label_TrueTypeFont_Id3"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("S27")]
+        public global::Quadetix.LayoutUtilities.Common.Exports.TrueTypeFontId Label_TrueTypeFont_Id4
+        {
+            get
+            {
+                return ((global::Quadetix.LayoutUtilities.Common.Exports.TrueTypeFontId)(this["Label_TrueTypeFont_Id4"]));
+            }
+        }
     }
 }

@@ -32,13 +32,13 @@ namespace EvvoDex.Core.Common
 		/// <summary>
 		/// 線を作成します。線幅は unit の単位系に換算します。描かない線は null です。
 		/// </summary>
-		internal static System.Drawing.Pen CreatePen(Pen pen, UnitType unit, double opacity)
+		internal static System.Drawing.Pen CreatePen(Pen pen, UnitType unit, double opacity, System.Drawing.Graphics g)
 		{
 			if (pen == null || pen.DashStyle == DashStyle.None) { return null; }
 			SolidBrush solid = pen.Brush as SolidBrush;
 			if (solid == null || solid.Type == BrushType.Transparent) { return null; }
 
-			System.Drawing.Pen result = new System.Drawing.Pen(ToGdiColor(solid.Color, opacity), (float)UnitTypeConverter.ToValue(unit, pen.Unit, pen.Width));
+			System.Drawing.Pen result = new System.Drawing.Pen(ToGdiColor(solid.Color, opacity), (float)(UnitTypeConverter.ToValue(unit, pen.Unit, pen.Width) * PageScaleOfPenWidth(g)));
 			result.DashStyle = (System.Drawing.Drawing2D.DashStyle)Enum.Parse(typeof(System.Drawing.Drawing2D.DashStyle), pen.DashStyle.ToString());
 			result.DashCap = pen.DashCap == LineCap.Round ? System.Drawing.Drawing2D.DashCap.Round
 				: pen.DashCap == LineCap.Triangle ? System.Drawing.Drawing2D.DashCap.Triangle : System.Drawing.Drawing2D.DashCap.Flat;
@@ -46,6 +46,37 @@ namespace EvvoDex.Core.Common
 			result.EndCap = ToGdiLineCap(pen.EndCap);
 			result.LineJoin = (System.Drawing.Drawing2D.LineJoin)Enum.Parse(typeof(System.Drawing.Drawing2D.LineJoin), pen.LineJoin.ToString());
 			return result;
+		}
+
+		/// <summary>
+		/// libgdiplus (Mono) leaves the page unit out of pen widths; there they are widened by it here.
+		/// </summary>
+		private static float PageScaleOfPenWidth(System.Drawing.Graphics g)
+		{
+			return Type.GetType("Mono.Runtime") == null ? 1f : PixelsPerPageUnit(g);
+		}
+
+		private static float PixelsPerPageUnit(System.Drawing.Graphics g)
+		{
+			switch (g.PageUnit)
+			{
+				case System.Drawing.GraphicsUnit.Millimeter: return g.PageScale * g.DpiX / 25.4f;
+				case System.Drawing.GraphicsUnit.Inch: return g.PageScale * g.DpiX;
+				case System.Drawing.GraphicsUnit.Point: return g.PageScale * g.DpiX / 72f;
+				case System.Drawing.GraphicsUnit.Document: return g.PageScale * g.DpiX / 300f;
+				default: return g.PageScale;
+			}
+		}
+
+		/// <summary>
+		/// Moves the page unit of g into its transform (page unit Pixel): libgdiplus (Mono) leaves the page unit out of image sizes.
+		/// </summary>
+		internal static void PageUnitToTransform(System.Drawing.Graphics g)
+		{
+			float scale = PixelsPerPageUnit(g);
+			g.PageUnit = System.Drawing.GraphicsUnit.Pixel;
+			g.PageScale = 1f;
+			g.ScaleTransform(scale, scale, System.Drawing.Drawing2D.MatrixOrder.Append);
 		}
 
 		private static System.Drawing.Drawing2D.LineCap ToGdiLineCap(LineCap cap)

@@ -98,6 +98,33 @@ namespace EvvoDex.Core.Common
 		{
 		}
 
+		/// <summary>
+		/// GetObjectData の値を書き出します。列挙型の値は SerializedEnum に包みます。
+		/// </summary>
+		/// <remarks>
+		/// Mono's SoapFormatter reads an enum value stored in a SerializationInfo back as 0. A wrapped
+		/// value comes back intact, and (E)info.GetValue(name, typeof(E)) still returns the enum,
+		/// because the formatter converter turns the wrapper into the requested enum type.
+		/// </remarks>
+		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			SerializationInfo data = new SerializationInfo(info.ObjectType, new FormatterConverter());
+			GetObjectData(data, context);
+			info.FullTypeName = data.FullTypeName;
+			info.AssemblyName = data.AssemblyName;
+			foreach (SerializationEntry entry in data)
+			{
+				if (entry.Value != null && entry.Value.GetType().IsEnum)
+				{
+					info.AddValue(entry.Name, new SerializedEnum((Enum)entry.Value));
+				}
+				else
+				{
+					info.AddValue(entry.Name, entry.Value, entry.ObjectType);
+				}
+			}
+		}
+
 		#endregion
 
 		#region 更新処理
@@ -200,6 +227,26 @@ namespace EvvoDex.Core.Common
 			Changing_EventHandler = new EventHandler(ObjectBase_Changing);
 			ChangingCancel_EventHandler = new EventHandler(ObjectBase_ChangingCancel);
 			Changed_EventHandler = new EventHandler(ObjectBase_Changed);
+		}
+
+		/// <summary>
+		/// 子オブジェクトの変更を自身の変更として通知するように購読します。
+		/// </summary>
+		protected void AttachChild(ObjectBase child)
+		{
+			child.Changing += Changing_EventHandler;
+			child.ChangingCancel += ChangingCancel_EventHandler;
+			child.Changed += Changed_EventHandler;
+		}
+
+		/// <summary>
+		/// AttachChild で始めた購読をやめます。
+		/// </summary>
+		protected void DetachChild(ObjectBase child)
+		{
+			child.Changing -= Changing_EventHandler;
+			child.ChangingCancel -= ChangingCancel_EventHandler;
+			child.Changed -= Changed_EventHandler;
 		}
 
 		/// <summary>

@@ -86,6 +86,14 @@ namespace EvvoDex.Core.Parts
 			base.SetItem(index, item);
 		}
 
+		/// <summary>
+		/// 全ての部品の変更の購読をやめます。部品は一覧に残ります。
+		/// </summary>
+		internal void ReleaseItems()
+		{
+			foreach (PartsBase parts in this) { Unhook(parts); }
+		}
+
 		private void Hook(PartsBase parts)
 		{
 			parts.Changing += _partsChanging;
