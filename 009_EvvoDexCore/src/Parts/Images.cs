@@ -94,10 +94,11 @@ namespace EvvoDex.Core.Parts
 		}
 
 		/// <summary>
-		/// 画像ファイルを読み込みます。
+		/// 画像ファイルを読み込みます。パスが空なら今の画像のままです（フレームの既定のデータは空の文字列です）。
 		/// </summary>
 		public void Load(string path)
 		{
+			if (string.IsNullOrEmpty(path)) { return; }
 			using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
 			{
 				Load(stream);
