@@ -196,6 +196,7 @@ namespace CSJPOSLib
             { 101, BarcodeFormat.UPC_A }, { 102, BarcodeFormat.UPC_E }, { 103, BarcodeFormat.EAN_8 },
             { 104, BarcodeFormat.EAN_13 }, { 107, BarcodeFormat.ITF }, { 108, BarcodeFormat.CODABAR },
             { 109, BarcodeFormat.CODE_39 }, { 110, BarcodeFormat.CODE_93 }, { 111, BarcodeFormat.CODE_128 },
+            { 112, BarcodeFormat.CODE_128 }, // GS1-128: Code 128 whose data the printer prefixes with FNC1
         };
 
         private const string Code39Chars = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ -.$/+%";

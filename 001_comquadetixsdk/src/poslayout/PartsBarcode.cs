@@ -63,7 +63,7 @@ namespace com.quadetix.sdk.poslayout
 		{
 			this.Data = host.DefaultCode;
 			// CodeType is used directly as an index. Values 0 and 7 map to -1, and anything above
-			// 10 throws IndexOutOfRangeException.
+			// 11 throws IndexOutOfRangeException.
 			this.Symbol = ARRAY_SYMBOL[(int)host.CodeType];
 			this.BarHeight = option.ToMapMode(host.BarHeight);
 			this.ModuleWidth = option.ToMapMode(host.CellPitch);
@@ -148,6 +148,8 @@ namespace com.quadetix.sdk.poslayout
 			109,
 			110,
 			111,
+			// Ean128 (11), which PrintFrame sends here, was missing and indexed past the table.
+			112,
 		};
 	}
 }
