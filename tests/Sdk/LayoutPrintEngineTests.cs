@@ -40,6 +40,8 @@ namespace ReceiptPrint.Tests.Sdk
         private const string Text1 = "<Text Name=\"Text1\" Location=\"0,0\" Size=\"7200,400\" Rotation=\"0\"><DefaultValue /><TextAlignment>Center</TextAlignment>"
             + "<PrinterFont><Font>FontB</Font><Bold>True</Bold><Reverse>False</Reverse><Underline>False</Underline><Width>2</Width><Height>1</Height></PrinterFont></Text>";
 
+        private const string Png8x8 = "iVBORw0KGgoAAAANSUhEUgAAAAgAAAAICAAAAADhZOFXAAAADElEQVR4nGNgoA4AAABIAAEuuDx+AAAAAElFTkSuQmCC";
+
         private static string Frame(string name, string parts, string search = "SearchFrame=\"\" SearchParts=\"\" SearchKeyword=\"\"")
         {
             return "<Frame Name=\"" + name + "\" Width=\"7200\" Length=\"3000\" Landscape=\"False\" " + search + ">" + parts + "</Frame>";
@@ -85,6 +87,7 @@ namespace ReceiptPrint.Tests.Sdk
             OpenXml(Frame("Frame1", Text1
                 + "<Barcode Name=\"Barcode1\" Location=\"0,500\" Size=\"7200,1000\" Rotation=\"0\"><DefaultValue>" + data + "</DefaultValue><CodeType>" + codeType
                 + "</CodeType><BarHeight>800</BarHeight><CellPitch>25</CellPitch><QuietZone>250</QuietZone><ChrDisplay>DOWN</ChrDisplay></Barcode>"
+                + "<Image Name=\"Image1\" Location=\"0,2600\" Size=\"800,400\" Rotation=\"0\"><DefaultValue>" + Png8x8 + "</DefaultValue><SizeMode>Normal</SizeMode></Image>"
                 + "<QRCode Name=\"QR1\" Location=\"0,1600\" Size=\"1000,1000\" Rotation=\"0\"><DefaultValue>QRDATA</DefaultValue><CellPitch>25</CellPitch><QuietZone>100</QuietZone><EccLevel>eccLevelM</EccLevel></QRCode>"));
 
             Assert.Equal(0, Print(false, null, "Frame1"));
@@ -93,6 +96,8 @@ namespace ReceiptPrint.Tests.Sdk
             Assert.Contains("PrintText(\"Frame1 text\\n\",1,10,16)", commands);
             Assert.Contains(expected, commands);
             Assert.Contains("PrintQRCode(\"QRDATA\",25,49,0)", commands);
+            // Dither 32 | monochrome 1; the image goes as stored, not resized (-11).
+            Assert.Contains("PrintBitmap(byte[" + Convert.FromBase64String(Png8x8).Length + "],-11,0,33) # bitmap-001.png", commands);
             Assert.Contains("CutPaper(-4)", commands);
         }
 

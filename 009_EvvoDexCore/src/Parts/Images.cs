@@ -98,6 +98,9 @@ namespace EvvoDex.Core.Parts
 		/// </summary>
 		public void Load(string path)
 		{
+			// A frame hands its inner image its empty text when it is made (004 FrameBase.ResetText):
+			// no file to read, and the image stays as it is.
+			if (string.IsNullOrEmpty(path)) { return; }
 			using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
 			{
 				Load(stream);
