@@ -727,7 +727,7 @@ namespace Quadetix.LayoutUtilities.Common.Exports
 						writer.WriteStartElement(KEY_LAYOUT_BARCODE_ECCLEVEL);
 						// The ECC level is written by the library enum's name. The reader maps it
 						// back through that enum's integer value.
-						writer.WriteValue(Enum.GetName(typeof(QRMAKERADLib.enumEccLevel), host.EccLevel));
+						writer.WriteValue(Enum.GetName(typeof(QRMAKERADLib.enumEccLevel), (QRMAKERADLib.enumEccLevel)host.EccLevel));
 						writer.WriteEndElement();	// 終了タグ
 
 						// 終了タグ
@@ -814,7 +814,7 @@ namespace Quadetix.LayoutUtilities.Common.Exports
 
 						// バーコード種別
 						writer.WriteStartElement(KEY_LAYOUT_BARCODE_CODETYPE);
-						writer.WriteValue(Enum.GetName(typeof(QRMAKERADLib.enumCodeType), host.CodeType));
+						writer.WriteValue(Enum.GetName(typeof(QRMAKERADLib.enumCodeType), (QRMAKERADLib.enumCodeType)host.CodeType));
 						writer.WriteEndElement();	// 終了タグ
 
 						// バー高さ

@@ -25,7 +25,11 @@ namespace Quadetix.LayoutUtilities.Common.Parts
             // extender type that creates an ImageEditor.
             string filter = ImageEditor.CreateFilterEntry(this);
 
-            Type[] extenders = this.GetImageExtenders();
+            Type[] extenders;
+            // Mono's ImageEditor does not implement GetImageExtenders; its own filter entry above
+            // already lists every image type.
+            try { extenders = this.GetImageExtenders(); }
+            catch (NotImplementedException) { extenders = new Type[0]; }
             foreach (Type type in extenders)
             {
                 ImageEditor editor = Activator.CreateInstance(type) as ImageEditor;

@@ -94,10 +94,11 @@ namespace EvvoDex.Core.Parts
 		}
 
 		/// <summary>
-		/// 画像ファイルを読み込みます。
+		/// 画像ファイルを読み込みます。空のパスは何も読み込みません（枠の既定の空テキストが来ます）。
 		/// </summary>
 		public void Load(string path)
 		{
+			if (string.IsNullOrEmpty(path)) { return; }
 			using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
 			{
 				Load(stream);
