@@ -39,6 +39,9 @@ namespace EvvoDex.Core.Drawing.Fx20
 
 			g.PageUnit = ToGraphicsUnit(OutputUnit);
 			g.PageScale = 1.0f;
+			// libgdiplus keeps a transform set under the old page unit in the old unit until the
+			// transform is set again (GDI+ reads it in the new unit, as Document.Render expects).
+			using (System.Drawing.Drawing2D.Matrix transform = g.Transform) { g.Transform = transform; }
 			if (unit != OutputUnit)
 			{
 				float scale = (float)UnitTypeConverter.ToValue(OutputUnit, unit, 1.0);

@@ -7,22 +7,25 @@ namespace EvvoDex.Core.Common
 	/// </summary>
 	/// <remarks>
 	/// Pixel is a screen pixel and Dot an output device dot; both depend on a resolution.
+	/// Millimeter is the zero value, the unit of parts: fields without an initializer (006
+	/// BarcodeAd's CellUnit, whose CellPitch 0.5 and BarHeight 15 are millimetres; 005 Page's
+	/// unit) must start in the unit PartsBase starts in.
 	/// </remarks>
 	[Serializable()]
 	public enum UnitType
 	{
-		Pixel = 0,
-		Point = 1,
-		Dot = 2,
-		Millimeter = 3,
+		Millimeter = 0,
 		Metric = Millimeter,
 		Mm = Millimeter,
 		Mmetric = Millimeter,
 		Unit_mm = Millimeter,
-		Inch = 4,
+		Inch = 1,
 		English = Inch,
 		In = Inch,
 		Unit_in = Inch,
+		Point = 2,
+		Pixel = 3,
+		Dot = 4,
 	}
 
 	/// <summary>

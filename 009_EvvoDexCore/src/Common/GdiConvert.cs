@@ -71,12 +71,19 @@ namespace EvvoDex.Core.Common
 		/// <summary>
 		/// Moves the page unit of g into its transform (page unit Pixel): libgdiplus (Mono) leaves the page unit out of image sizes.
 		/// </summary>
+		/// <remarks>
+		/// World coordinates keep their place, so the clip is set again in them: libgdiplus keeps it in page units.
+		/// </remarks>
 		internal static void PageUnitToTransform(System.Drawing.Graphics g)
 		{
 			float scale = PixelsPerPageUnit(g);
-			g.PageUnit = System.Drawing.GraphicsUnit.Pixel;
-			g.PageScale = 1f;
-			g.ScaleTransform(scale, scale, System.Drawing.Drawing2D.MatrixOrder.Append);
+			using (System.Drawing.Region clip = g.Clip)
+			{
+				g.PageUnit = System.Drawing.GraphicsUnit.Pixel;
+				g.PageScale = 1f;
+				g.ScaleTransform(scale, scale, System.Drawing.Drawing2D.MatrixOrder.Append);
+				g.Clip = clip;
+			}
 		}
 
 		private static System.Drawing.Drawing2D.LineCap ToGdiLineCap(LineCap cap)

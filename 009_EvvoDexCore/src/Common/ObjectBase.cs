@@ -99,7 +99,7 @@ namespace EvvoDex.Core.Common
 		}
 
 		/// <summary>
-		/// GetObjectData の値を書き出します。列挙型の値は SerializedEnum に包みます。
+		/// GetObjectData の値を書き出します。列挙型の値は SerializedEnum に、フォントは SerializedFont に包みます。
 		/// </summary>
 		/// <remarks>
 		/// Mono's SoapFormatter reads an enum value stored in a SerializationInfo back as 0. A wrapped
@@ -117,6 +117,10 @@ namespace EvvoDex.Core.Common
 				if (entry.Value != null && entry.Value.GetType().IsEnum)
 				{
 					info.AddValue(entry.Name, new SerializedEnum((Enum)entry.Value));
+				}
+				else if (entry.Value is System.Drawing.Font)
+				{
+					info.AddValue(entry.Name, new SerializedFont((System.Drawing.Font)entry.Value));
 				}
 				else
 				{

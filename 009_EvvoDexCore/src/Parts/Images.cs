@@ -96,8 +96,13 @@ namespace EvvoDex.Core.Parts
 		/// <summary>
 		/// 画像ファイルを読み込みます。
 		/// </summary>
+		/// <remarks>
+		/// An empty path loads nothing and keeps the image: a frame passes its text here on every
+		/// change, and a new image field's text is empty.
+		/// </remarks>
 		public void Load(string path)
 		{
+			if (string.IsNullOrEmpty(path)) { return; }
 			using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
 			{
 				Load(stream);
