@@ -96,6 +96,10 @@ namespace EvvoDex.Core.Parts
 		/// <summary>
 		/// 画像ファイルを読み込みます。パスが空なら今の画像のままです（フレームの既定のデータは空の文字列です）。
 		/// </summary>
+		/// <remarks>
+		/// An empty path loads nothing and keeps the image: a frame passes its text here on every
+		/// change, and a new image field's text is empty.
+		/// </remarks>
 		public void Load(string path)
 		{
 			if (string.IsNullOrEmpty(path)) { return; }
