@@ -37,8 +37,12 @@ namespace EvvoDex.Core.Drawing.Fx20
 			_units.Push(unit);
 			_opacities.Push(opacity);
 
+			// libgdiplus keeps a transform set before the page unit changes in the old unit; set
+			// again, it is read in the new one, as GDI+ does.
+			System.Drawing.Drawing2D.Matrix world = g.Transform;
 			g.PageUnit = ToGraphicsUnit(OutputUnit);
 			g.PageScale = 1.0f;
+			g.Transform = world;
 			if (unit != OutputUnit)
 			{
 				float scale = (float)UnitTypeConverter.ToValue(OutputUnit, unit, 1.0);

@@ -20,7 +20,7 @@ namespace AxQRMAKERADLib
     public class AxQRmakerAd : Control, ISupportInitialize
     {
         // MakeStatus values besides enumMakeStatus.makeSucceeded.
-        internal const short StatusNotMade = 1;     // Refresh not called yet, or no input data
+        internal const short StatusNotMade = 1;     // Refresh not called yet
         internal const short StatusNotWritable = 2; // symbology or setting ZXing cannot write
         internal const short StatusRejected = 3;    // the symbology rejected the data or settings
 

@@ -51,8 +51,9 @@ namespace AxQRMAKERADLib
             }
             if (string.IsNullOrEmpty(data))
             {
-                error = "No input data.";
-                return AxQRmakerAd.StatusNotMade;
+                // No data makes no symbol but is no failure: there is nothing to draw. 005's
+                // PrintManager.AccessBarcodeAd probes the control with such an empty barcode.
+                return (short)enumMakeStatus.makeSucceeded;
             }
 
             BarcodeFormat format;

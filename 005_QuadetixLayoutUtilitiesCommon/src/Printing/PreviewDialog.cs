@@ -192,6 +192,9 @@ namespace Quadetix.LayoutUtilities.Common.Printing
             // open.
             try
             {
+                // Mono's PrintPreviewControl leaves its preview controller on the document; .NET's
+                // puts back the manager's own.
+                previewControl.Document.PrintController = new StandardPrintController();
                 previewControl.Document.Print();
             }
             catch (Exception ex)

@@ -71,6 +71,8 @@ namespace Quadetix.LayoutUtilities.Common.Printing
         {
             // Cloned so that edits do not touch the manager's settings before OK.
             _ps = (PrinterSettings)_pm.PrinterSettings.Clone();
+            // Mono's Clone starts from the default printer, not the one cloned.
+            _ps.PrinterName = _pm.PrinterSettings.PrinterName;
 
             comboBox_PrinterName.BeginUpdate();
             comboBox_PrinterName.Items.Clear();

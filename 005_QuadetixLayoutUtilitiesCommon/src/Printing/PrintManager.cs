@@ -271,6 +271,8 @@ namespace Quadetix.LayoutUtilities.Common.Printing
 			set
 			{
 				base.PrinterSettings = value;
+				// .NET's PrintDocument takes the new printer's page settings here; Mono's keeps its first.
+				base.DefaultPageSettings = value.DefaultPageSettings;
 				// Refreshes the shared static PrintableArea only for a valid printer, so an
 				// invalid one keeps the previous area.
 				if (base.PrinterSettings.IsValid)
@@ -558,8 +560,10 @@ namespace Quadetix.LayoutUtilities.Common.Printing
 				// プレビューの場合、印刷可能領域が取得できない可能性もあるのでページ設定から取得
 				if (this.PrintController.IsPreview)
 				{
-					// In preview the whole page bounds replace the printable area.
-					printableArea = pageSettings.Bounds;
+					// In preview the whole page bounds replace the printable area. Built from the paper
+					// as .NET's Bounds is: Mono's leaves out the margins.
+					PaperSize paper = pageSettings.PaperSize;
+					printableArea = pageSettings.Landscape ? new RectangleF(0, 0, paper.Height, paper.Width) : new RectangleF(0, 0, paper.Width, paper.Height);
 				}
 
 				// Converts the clip rectangle from hundredths of an inch to output units at both
