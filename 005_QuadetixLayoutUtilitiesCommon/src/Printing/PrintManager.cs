@@ -272,7 +272,7 @@ namespace Quadetix.LayoutUtilities.Common.Printing
 			{
 				base.PrinterSettings = value;
 				// .NET's PrintDocument takes the new printer's page settings here; Mono's keeps its first.
-				base.DefaultPageSettings = value.DefaultPageSettings;
+				base.DefaultPageSettings = base.PrinterSettings.DefaultPageSettings;
 				// Refreshes the shared static PrintableArea only for a valid printer, so an
 				// invalid one keeps the previous area.
 				if (base.PrinterSettings.IsValid)
