@@ -28,6 +28,7 @@ namespace ReceiptPrint.Tests.Common
             Assert.Equal(9.5f, UserSettings.Editor.PrinterFont.Size);
             Assert.True(UserSettings.Editor.PrinterFont.Bold);
             Assert.Equal(new decimal[] { 12.5m, 10m, 7m }, UserSettings.Editor.PrinterFontSize);
+            SampleDocument.LoadFreshSettings();
         }
     }
 }

@@ -53,7 +53,7 @@ namespace ReceiptPrint.Tests.Exports
         /// <summary>One 72 x 60 mm frame with a text, an image, a QR code and a Code128 barcode.</summary>
         internal static Document SampleDocument()
         {
-            UserSettings.LoadEditorSettings();
+            ReceiptPrint.Tests.Common.SampleDocument.LoadFreshSettings();
             Drawing.Instance = new ReceiptPrint.Tests.Parts.MillimeterDrawing();
             var document = new Document { PrinterResolutionX = 203, PrinterResolutionY = 203 };
             var page = new Page { Unit = UnitType.Millimeter, Width = 72, Length = 60 };

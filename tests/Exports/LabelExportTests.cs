@@ -16,7 +16,7 @@ namespace ReceiptPrint.Tests.Exports
         [Fact]
         public void LabelPrinterSettingsAreNormalizedOnLoadAndRoundTripThroughJson()
         {
-            UserSettings.LoadEditorSettings();
+            ReceiptPrint.Tests.Common.SampleDocument.LoadFreshSettings();
             string folder = ExportTests.NewFolder();
             string path = Path.Combine(folder, "label.json");
             File.WriteAllText(path, "{\"name\":\"shop\",\"command\":{\"unit\":\"Inch\",\"start_offset\":100,\"media_handling\":4,\"stop_offset_cut\":5000,\"label_sensor\":7}}");

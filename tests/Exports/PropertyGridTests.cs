@@ -13,7 +13,7 @@ namespace ReceiptPrint.Tests.Exports
         [Fact]
         public void FieldTextHostListsTextPropertiesAndNoBarcodeOnes()
         {
-            UserSettings.LoadEditorSettings();
+            ReceiptPrint.Tests.Common.SampleDocument.LoadFreshSettings();
             var host = new ElementHost { ElementType = ElementTypes.FieldText };
             // As a PropertyGrid asks.
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(host, new[] { BrowsableAttribute.Yes });

@@ -104,7 +104,7 @@ namespace ReceiptPrint.Tests.Sdk
         [Fact]
         public void ClfLayoutPrintsEachFrameAsOneBitmapWithItsText()
         {
-            UserSettings.LoadEditorSettings();
+            ReceiptPrint.Tests.Common.SampleDocument.LoadFreshSettings();
             EvvoDex.Core.Common.Drawing.Instance = new Parts.MillimeterDrawing();
             var doc = new Document { PrinterResolutionX = 203, PrinterResolutionY = 203 };
             foreach (var name in new[] { "Frame1", "Frame2" })
