@@ -49,8 +49,8 @@ namespace Quadetix.LayoutUtilities.Common.Printing
         }
 
         /// <summary>
-        /// Mono's PrinterSettings already reads the printable area from the CUPS queue, so there is
-        /// nothing to refresh.
+        /// There is no Windows driver to refresh the printable area from: Mono's PrinterSettings keeps
+        /// the one it has for the CUPS queue (empty for cups-pdf, so margins are 0).
         /// </summary>
         public static void UpdatePrintableArea(ref PrinterSettings printerSettings)
         {
