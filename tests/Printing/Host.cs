@@ -70,7 +70,8 @@ namespace ReceiptPrint.Tests.Printing
             {
                 timer.Tick += (sender, e) =>
                 {
-                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault();
+                    // Mono's print status dialogs stay among the open forms: the modal one is the dialog.
+                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
                     if (form == null) { return; }
                     timer.Stop();
                     try
