@@ -7,18 +7,13 @@ namespace ReceiptPrint.Tests.Core
 {
     public class DrawingTests
     {
-        private class MillimeterDrawing : EvvoDex.Core.Drawing.Fx20.Drawing
-        {
-            public MillimeterDrawing() : base(UnitType.Millimeter) { }
-        }
-
         // 10 mm at 203 dpi is 79.9 dots, whatever unit the part is drawn in.
         [Theory]
         [InlineData(UnitType.Millimeter, 10.0)]
         [InlineData(UnitType.Inch, 10.0 / 25.4)]
         public void RectangleDrawnAtPrinterDpiCoversItsSizeInDots(UnitType unit, double size)
         {
-            EvvoDex.Core.Common.Drawing.Instance = new MillimeterDrawing();
+            EvvoDex.Core.Common.Drawing.Instance = new ReceiptPrint.Tests.Parts.MillimeterDrawing();
             using (var bitmap = new Bitmap(100, 100, PixelFormat.Format32bppArgb))
             {
                 bitmap.SetResolution(203, 203);
