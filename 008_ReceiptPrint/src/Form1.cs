@@ -413,7 +413,7 @@ namespace ReceiptPrint
                         item[0] = infos[i].deviceName;
                         break;
                     case (int)CT_CONSTANTS.CT_BLUETOOTH:
-                        item[0] = infos[i].deviceName;
+                        item[1] = infos[i].deviceName;
                         item[0] = infos[i].bdAddress;
                         break;
                     default:

@@ -107,6 +107,7 @@ namespace ReceiptPrint.Tests.Receipt
             connectType.SelectedValue = 1;
             Get<Button>("button_SearchPrinter").PerformClick();
             Assert.Equal("02:00:00:00:00:02", printers.SelectedItems[0].Text);
+            Assert.Equal("StandIn-BT-1", printers.SelectedItems[0].SubItems[1].Text);
             Assert.Equal(new[] { "SearchQuadetixPrinter(3,5)", "SearchQuadetixPrinter(0,5)", "SearchQuadetixPrinter(1,5)", "SearchQuadetixPrinter(1,5)" },
                 Commands().Where(c => c.StartsWith("Search")).Select(c => c.Split(' ')[0]).ToArray());
         }
