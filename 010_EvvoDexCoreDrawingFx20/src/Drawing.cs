@@ -128,11 +128,12 @@ namespace EvvoDex.Core.Drawing.Fx20
 		/// <summary>
 		/// インストールされているフォントの名前を取得します。
 		/// </summary>
+		/// <remarks>Each family once: Mono lists a family once per font file.</remarks>
 		public override string[] GetFontNames()
 		{
 			using (InstalledFontCollection fonts = new InstalledFontCollection())
 			{
-				return fonts.Families.Select(family => family.Name).ToArray();
+				return fonts.Families.Select(family => family.Name).Distinct().ToArray();
 			}
 		}
 

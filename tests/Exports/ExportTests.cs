@@ -50,7 +50,7 @@ namespace ReceiptPrint.Tests.Exports
             return host;
         }
 
-        /// <summary>One 72 x 60 mm frame with a text, an image, a QR code and a Code128 barcode.</summary>
+        /// <summary>One 72 x 60 mm frame with a text, an image, a QR code, a Code128 barcode and a box around them.</summary>
         internal static Document SampleDocument()
         {
             ReceiptPrint.Tests.Common.SampleDocument.LoadFreshSettings();
@@ -74,6 +74,7 @@ namespace ReceiptPrint.Tests.Exports
             ElementHost code = Host(page, ElementTypes.FieldBarcode, "Code1", 0, 45, 60, 12);
             code.CodeType = BarcodeTypes.Code128;
             code.DefaultCode = "12345678";
+            Host(page, ElementTypes.FigureRectangle, "Box", 0, 0, 72, 60);
             return document;
         }
 
@@ -126,9 +127,9 @@ namespace ReceiptPrint.Tests.Exports
             Assert.Equal("Frame1", page.Name);
             Assert.Equal(60, page.Length, 2);
             var hosts = page.ElementHosts.Cast<ElementHost>().ToList();
-            Assert.Equal(new[] { "Text1", "Image1", "QR1", "Code1" }, hosts.Select(h => h.Name));
+            Assert.Equal(new[] { "Text1", "Image1", "QR1", "Code1", "Box_left", "Box_top", "Box_right", "Box_bottom" }, hosts.Select(h => h.Name));
             Assert.Equal(new[] { ElementTypes.FieldText, ElementTypes.FieldImage, ElementTypes.FieldBarcode, ElementTypes.FieldBarcode },
-                hosts.Select(h => h.ElementType).ToArray());
+                hosts.Take(4).Select(h => h.ElementType).ToArray());
             Assert.Equal("SAMPLE SHOP", hosts[0].DefaultText);
             int width, height;
             Assert.NotNull(hosts[1].GetImageSource(out width, out height));
@@ -137,6 +138,20 @@ namespace ReceiptPrint.Tests.Exports
             Assert.Equal(BarcodeTypes.Code128, hosts[3].CodeType);
             Assert.Equal("12345678", hosts[3].DefaultCode);
             Assert.Equal(45, hosts[3].Location.Y, 2);
+
+            // The box's top and bottom come back as turned line images. They draw on a Graphics clipped
+            // as a window's is (a clip in pixels, the window's size) as they do on a bare bitmap.
+            Bitmap[] renders = new Bitmap[2];
+            for (int i = 0; i < 2; i++)
+            {
+                renders[i] = new Bitmap(400, 600);
+                using (Graphics g = Graphics.FromImage(renders[i]))
+                {
+                    if (i == 1) { g.SetClip(new Rectangle(0, 0, 400, 600)); }
+                    page.Render(g);
+                }
+            }
+            Assert.True(Enumerable.Range(0, 400).All(x => Enumerable.Range(0, 600).All(y => renders[0].GetPixel(x, y) == renders[1].GetPixel(x, y))));
         }
     }
 }

@@ -51,6 +51,10 @@ namespace ReceiptPrint.Tests.Printing
                 papers.SelectedIndex = papers.FindStringExact("A5");
                 Assert.Equal("A5", papers.Text);
                 Host.Find<RadioButton>(form, "radioButton_Landscape").Checked = true;
+                // CUPS has no driver property sheet: Properties... ends as a cancelled one, the choices kept.
+                Host.Find<Button>(form, "button_Property").PerformClick();
+                Assert.True(form.Visible);
+                Assert.Equal("A5", papers.Text);
                 Host.Find<Button>(form, "buttonOK").PerformClick();
             });
 

@@ -238,7 +238,11 @@ namespace Quadetix.LayoutUtilities.Common.Printing
             {
                 // Each GetHdevmode call returns a new global copy, so input and output are
                 // separate buffers, and both must be freed with GlobalFree.
-                IntPtr hdevmodeIn = _ps.GetHdevmode();
+                IntPtr hdevmodeIn;
+                // Mono's PrinterSettings does not implement GetHdevmode; there the spooler has no
+                // property sheet, so the click ends as a cancelled sheet does.
+                try { hdevmodeIn = _ps.GetHdevmode(); }
+                catch (NotImplementedException) { Win32spool.ClosePrinter(hprinter); return; }
                 IntPtr hdevmodeOut = _ps.GetHdevmode();
                 IntPtr pdevmodeIn = Win32spool.GlobalLock(hdevmodeIn);
                 IntPtr pdevmodeOut = Win32spool.GlobalLock(hdevmodeOut);

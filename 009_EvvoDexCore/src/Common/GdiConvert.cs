@@ -73,16 +73,29 @@ namespace EvvoDex.Core.Common
 		/// </summary>
 		/// <remarks>
 		/// World coordinates keep their place, so the clip is set again in them: libgdiplus keeps it in page units.
+		/// It is set again with no world transform, so that a rectangle stays one, and cut at the visible surface
+		/// (a printer reports none): libgdiplus can't cut a turned part out of a clip over about 1448 pixels
+		/// square, and a window's clip, set in pixels, is read in page units.
 		/// </remarks>
 		internal static void PageUnitToTransform(System.Drawing.Graphics g)
 		{
 			float scale = PixelsPerPageUnit(g);
-			using (System.Drawing.Region clip = g.Clip)
+			using (System.Drawing.Drawing2D.Matrix transform = g.Transform)
+			using (System.Drawing.Drawing2D.Matrix toPixels = new System.Drawing.Drawing2D.Matrix(scale, 0, 0, scale, 0, 0))
 			{
-				g.PageUnit = System.Drawing.GraphicsUnit.Pixel;
-				g.PageScale = 1f;
-				g.ScaleTransform(scale, scale, System.Drawing.Drawing2D.MatrixOrder.Append);
-				g.Clip = clip;
+				g.ResetTransform();
+				using (System.Drawing.Region clip = g.Clip)
+				{
+					g.PageUnit = System.Drawing.GraphicsUnit.Pixel;
+					g.PageScale = 1f;
+					clip.Transform(toPixels);
+					g.ResetClip();
+					System.Drawing.RectangleF surface = g.VisibleClipBounds;
+					if (!surface.IsEmpty) { clip.Intersect(surface); }
+					g.Clip = clip;
+				}
+				transform.Multiply(toPixels, System.Drawing.Drawing2D.MatrixOrder.Append);
+				g.Transform = transform;
 			}
 		}
 
