@@ -1,6 +1,7 @@
 // Example of Quadetix.LayoutUtilities.Common: a sample layout document whose pages and parts show in a
 // PropertyGrid (with the library's property filtering, editors and converters) beside a preview, and
-// buttons for the receipt XML export and import, the label export dialog and the about box.
+// buttons for the receipt XML export and import, the label export dialog, the about box and the print and
+// preview dialogs.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -12,6 +13,7 @@ using EvvoDex.Core.Parts;
 using Quadetix.LayoutUtilities.Common.Documents;
 using Quadetix.LayoutUtilities.Common.Exports;
 using Quadetix.LayoutUtilities.Common.Parts;
+using Quadetix.LayoutUtilities.Common.Printing;
 
 namespace Quadetix.LayoutUtilities.Common.Example
 {
@@ -29,7 +31,7 @@ namespace Quadetix.LayoutUtilities.Common.Example
         public override string ToString() { return Target is Page ? ((Page)Target).Name : "    " + ((ElementHost)Target).Name; }
     }
 
-    /// <summary>A sample layout in a PropertyGrid, with buttons for the export, import, label export and about jobs.</summary>
+    /// <summary>A sample layout in a PropertyGrid, with buttons for the export, import, label export, about, print and preview jobs.</summary>
     class ExampleForm : Form
     {
         private readonly ListBox _items = new ListBox { Dock = DockStyle.Left, Width = 150 };
@@ -46,6 +48,8 @@ namespace Quadetix.LayoutUtilities.Common.Example
             AddButton(buttons, "Import XML...", delegate { Import(); });
             AddButton(buttons, "Label export...", delegate { ExportLabel(); });
             AddButton(buttons, "About...", delegate { using (var about = new AboutBox()) { about.ShowDialog(this); } });
+            AddButton(buttons, "Print...", delegate { new PrintManager().DoPrint(_document); });
+            AddButton(buttons, "Preview...", delegate { new PrintManager().DoPrintPreview(_document); });
             _items.SelectedIndexChanged += delegate
             {
                 _grid.SelectedObject = ((Item)_items.SelectedItem).Target;
@@ -134,10 +138,11 @@ namespace Quadetix.LayoutUtilities.Common.Example
             return page;
         }
 
-        /// <summary>A receipt header (text, logo, QR code, barcode, box) and a dated footer frame.</summary>
+        /// <summary>A receipt header (text, logo, QR code, barcode, box) and a numbered, dated footer frame.</summary>
         private static Document SampleDocument()
         {
-            var document = new Document { PrinterResolutionX = 203, PrinterResolutionY = 203 };
+            // The printer of the brand that .ci/run adds to CUPS, which the print and preview dialogs start from.
+            var document = new Document { PrinterName = "CT-S-PDF", PrinterResolutionX = 203, PrinterResolutionY = 203 };
             Page header = AddPage(document, "Header", 80);
             ElementHost text = Add(header, ElementTypes.FieldText, "ShopName", 0, 2, 72, 6);
             text.DefaultText = "SAMPLE SHOP";
@@ -165,10 +170,11 @@ namespace Quadetix.LayoutUtilities.Common.Example
             code.CodeType = BarcodeTypes.Code128;
             code.DefaultCode = "R-000123";
             Add(header, ElementTypes.FigureRectangle, "Box", 1, 1, 70, 76);
-            Page footer = AddPage(document, "Footer", 20);
+            Page footer = AddPage(document, "Footer", 24);
             footer.SearchPageName = "Header";
             Add(footer, ElementTypes.FieldText, "Thanks", 0, 2, 72, 6).DefaultText = "Thank you!";
             Add(footer, ElementTypes.DateText, "Printed", 0, 10, 72, 6);
+            Add(footer, ElementTypes.NumberText, "ReceiptNo", 0, 16, 72, 6);
             return document;
         }
 

@@ -1,8 +1,11 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Quadetix.LayoutUtilities.Common.Documents;
+using Quadetix.LayoutUtilities.Common.Parts;
 using Quadetix.LayoutUtilities.Printing;
 using Xunit;
 
@@ -13,11 +16,12 @@ namespace ReceiptPrint.Tests.Printing
     /// </summary>
     public class ControllerTests
     {
-        /// <summary>A layout with a "Receipt" page (fields Item, Price) and a "Coupon" page (field Offer).</summary>
+        /// <summary>A layout with a "Receipt" page (fields Item, Price and the image field Logo) and a "Coupon" page (field Offer).</summary>
         private static string ReceiptLayout(string couponKeyword)
         {
             Document document = Layouts.New("CT-S-PDF");
-            Layouts.AddPage(document, "Receipt", "Item", "Price");
+            Page receipt = Layouts.AddPage(document, "Receipt", "Item", "Price");
+            receipt.ElementHosts.Add(new ElementHost { ElementType = ElementTypes.FieldImage, Name = "Logo", Bounds = new EvvoDex.Core.Common.RectD(5, 22, 40, 14) });
             Page coupon = Layouts.AddPage(document, "Coupon", "Offer");
             coupon.SearchPageName = "Receipt";
             coupon.SearchPartsName = "Item";
@@ -34,6 +38,18 @@ namespace ReceiptPrint.Tests.Printing
             int frame = controller.InitFrame("Receipt");
             Assert.Equal(0, controller.SetPartsData(frame, controller.GetParts(frame, "Item"), item));
             Assert.Equal(0, controller.SetPartsData(frame, controller.GetParts(frame, "Price"), "4.50"));
+            string logo = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            using (var bitmap = new Bitmap(150, 50))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                using (var font = new Font(FontFamily.GenericSansSerif, 24, FontStyle.Bold))
+                {
+                    g.Clear(Color.White);
+                    g.DrawString("LOGO", font, Brushes.Black, 10, 5);
+                }
+                bitmap.Save(logo, ImageFormat.Png);
+            }
+            Assert.Equal(0, controller.SetPartsData(frame, controller.GetParts(frame, "Logo"), logo));
             Assert.Equal(0, controller.AddFrame(frame));
             int coupon = controller.InitFrame("Coupon");
             controller.SetPartsData(coupon, controller.GetParts(coupon, "Offer"), "FREE REFILL");
@@ -51,6 +67,7 @@ namespace ReceiptPrint.Tests.Printing
             string text = Host.PdfText(pdfs);
             Assert.Contains("Coffee beans", text);
             Assert.Contains("4.50", text);
+            Assert.Contains("LOGO", text);
             Assert.DoesNotContain("FREE REFILL", text);
         }
 

@@ -193,10 +193,13 @@ namespace EvvoDex.Core.Parts.Images
 							matrix.Matrix33 = (float)Math.Max(0.0, Opacity);
 							attributes.SetColorMatrix(matrix);
 						}
-						// The image's pixels are placed by the transform: libgdiplus scales an integer destination only.
+						// The image's pixels are placed by the transform: libgdiplus scales an integer destination only,
+						// and on a printer draws no image from a source rectangle, so that is for opacity alone.
 						g.TranslateTransform((float)rect.Left, (float)rect.Top);
 						g.ScaleTransform((float)(rect.Width / image.Width), (float)(rect.Height / image.Height));
-						g.DrawImage(image, new System.Drawing.Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+						System.Drawing.Rectangle whole = new System.Drawing.Rectangle(0, 0, image.Width, image.Height);
+						if (Opacity < 1.0) { g.DrawImage(image, whole, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes); }
+						else { g.DrawImage(image, whole); }
 					}
 					g.Restore(state);
 				}
