@@ -185,21 +185,26 @@ namespace EvvoDex.Core.Parts.Images
 					g.IntersectClip(new RectangleF((float)bounds.X, (float)bounds.Y, (float)bounds.Width, (float)bounds.Height));
 					g.PixelOffsetMode = (PixelOffsetMode)drawing.ImagePixelOffsetMode;
 					using (Image image = source.CreateImage())
-					using (System.Drawing.Imaging.ImageAttributes attributes = new System.Drawing.Imaging.ImageAttributes())
 					{
-						if (Opacity < 1.0)
-						{
-							System.Drawing.Imaging.ColorMatrix matrix = new System.Drawing.Imaging.ColorMatrix();
-							matrix.Matrix33 = (float)Math.Max(0.0, Opacity);
-							attributes.SetColorMatrix(matrix);
-						}
 						// The image's pixels are placed by the transform: libgdiplus scales an integer destination only,
 						// and on a printer draws no image from a source rectangle, so that is for opacity alone.
 						g.TranslateTransform((float)rect.Left, (float)rect.Top);
 						g.ScaleTransform((float)(rect.Width / image.Width), (float)(rect.Height / image.Height));
 						System.Drawing.Rectangle whole = new System.Drawing.Rectangle(0, 0, image.Width, image.Height);
-						if (Opacity < 1.0) { g.DrawImage(image, whole, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes); }
-						else { g.DrawImage(image, whole); }
+						if (Opacity < 1.0)
+						{
+							using (System.Drawing.Imaging.ImageAttributes attributes = new System.Drawing.Imaging.ImageAttributes())
+							{
+								System.Drawing.Imaging.ColorMatrix matrix = new System.Drawing.Imaging.ColorMatrix();
+								matrix.Matrix33 = (float)Math.Max(0.0, Opacity);
+								attributes.SetColorMatrix(matrix);
+								g.DrawImage(image, whole, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+							}
+						}
+						else
+						{
+							g.DrawImage(image, whole);
+						}
 					}
 					g.Restore(state);
 				}
