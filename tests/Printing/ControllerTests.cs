@@ -16,6 +16,25 @@ namespace ReceiptPrint.Tests.Printing
     /// </summary>
     public class ControllerTests
     {
+        /// <summary>A picture of the word LOGO, written once for the Logo field.</summary>
+        private static readonly string Logo = WriteLogo();
+
+        private static string WriteLogo()
+        {
+            string logo = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            using (var bitmap = new Bitmap(150, 50))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                using (var font = new Font(FontFamily.GenericSansSerif, 24, FontStyle.Bold))
+                {
+                    g.Clear(Color.White);
+                    g.DrawString("LOGO", font, Brushes.Black, 10, 5);
+                }
+                bitmap.Save(logo, ImageFormat.Png);
+            }
+            return logo;
+        }
+
         /// <summary>A layout with a "Receipt" page (fields Item, Price and the image field Logo) and a "Coupon" page (field Offer).</summary>
         private static string ReceiptLayout(string couponKeyword)
         {
@@ -38,18 +57,7 @@ namespace ReceiptPrint.Tests.Printing
             int frame = controller.InitFrame("Receipt");
             Assert.Equal(0, controller.SetPartsData(frame, controller.GetParts(frame, "Item"), item));
             Assert.Equal(0, controller.SetPartsData(frame, controller.GetParts(frame, "Price"), "4.50"));
-            string logo = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
-            using (var bitmap = new Bitmap(150, 50))
-            {
-                using (Graphics g = Graphics.FromImage(bitmap))
-                using (var font = new Font(FontFamily.GenericSansSerif, 24, FontStyle.Bold))
-                {
-                    g.Clear(Color.White);
-                    g.DrawString("LOGO", font, Brushes.Black, 10, 5);
-                }
-                bitmap.Save(logo, ImageFormat.Png);
-            }
-            Assert.Equal(0, controller.SetPartsData(frame, controller.GetParts(frame, "Logo"), logo));
+            Assert.Equal(0, controller.SetPartsData(frame, controller.GetParts(frame, "Logo"), Logo));
             Assert.Equal(0, controller.AddFrame(frame));
             int coupon = controller.InitFrame("Coupon");
             controller.SetPartsData(coupon, controller.GetParts(coupon, "Offer"), "FREE REFILL");
