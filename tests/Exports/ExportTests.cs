@@ -140,18 +140,21 @@ namespace ReceiptPrint.Tests.Exports
             Assert.Equal(45, hosts[3].Location.Y, 2);
 
             // The box's top and bottom come back as turned line images. They draw on a Graphics clipped
-            // as a window's is (a clip in pixels, the window's size) as they do on a bare bitmap.
-            Bitmap[] renders = new Bitmap[2];
-            for (int i = 0; i < 2; i++)
+            // as a window's is (a clip in pixels, the window's size) as they do on a bare bitmap, and a
+            // repaint of part of a window (its clip only that part) draws that part as a whole repaint does.
+            Rectangle part = new Rectangle(0, 100, 60, 120);
+            Bitmap[] renders = new Bitmap[3];
+            for (int i = 0; i < 3; i++)
             {
                 renders[i] = new Bitmap(400, 600);
                 using (Graphics g = Graphics.FromImage(renders[i]))
                 {
-                    if (i == 1) { g.SetClip(new Rectangle(0, 0, 400, 600)); }
+                    if (i > 0) { g.SetClip(i == 1 ? new Rectangle(0, 0, 400, 600) : part); }
                     page.Render(g);
                 }
             }
-            Assert.True(Enumerable.Range(0, 400).All(x => Enumerable.Range(0, 600).All(y => renders[0].GetPixel(x, y) == renders[1].GetPixel(x, y))));
+            Assert.True(Enumerable.Range(0, 400).All(x => Enumerable.Range(0, 600).All(y => renders[0].GetPixel(x, y) == renders[1].GetPixel(x, y)
+                && (!part.Contains(x, y) || renders[0].GetPixel(x, y) == renders[2].GetPixel(x, y)))));
         }
     }
 }

@@ -56,7 +56,7 @@ namespace EvvoDex.Core.Common
 			return Type.GetType("Mono.Runtime") == null ? 1f : PixelsPerPageUnit(g);
 		}
 
-		private static float PixelsPerPageUnit(System.Drawing.Graphics g)
+		internal static float PixelsPerPageUnit(System.Drawing.Graphics g)
 		{
 			switch (g.PageUnit)
 			{
@@ -75,7 +75,7 @@ namespace EvvoDex.Core.Common
 		/// World coordinates keep their place, so the clip is set again in them: libgdiplus keeps it in page units.
 		/// It is set again with no world transform, so that a rectangle stays one, and cut at the visible surface
 		/// (a printer reports none): libgdiplus can't cut a turned part out of a clip over about 1448 pixels
-		/// square, and a window's clip, set in pixels, is read in page units.
+		/// square.
 		/// </remarks>
 		internal static void PageUnitToTransform(System.Drawing.Graphics g)
 		{
