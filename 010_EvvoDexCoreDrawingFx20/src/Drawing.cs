@@ -39,22 +39,7 @@ namespace EvvoDex.Core.Drawing.Fx20
 
 			// libgdiplus keeps a transform set under the old page unit in the old unit until the
 			// transform is set again (GDI+ reads it in the new unit, as Document.Render expects).
-			// It then also sets the clip again in the new unit, so the clip (a window's, set in pixels)
-			// is first moved into the new unit, with no world transform.
-			using (System.Drawing.Drawing2D.Matrix transform = g.Transform)
-			{
-				g.ResetTransform();
-				using (Region clip = g.Clip)
-				{
-					float pixels = GdiConvert.PixelsPerPageUnit(g);
-					g.PageUnit = ToGraphicsUnit(OutputUnit);
-					g.PageScale = 1.0f;
-					float toPageUnit = pixels / GdiConvert.PixelsPerPageUnit(g);
-					using (System.Drawing.Drawing2D.Matrix scale = new System.Drawing.Drawing2D.Matrix(toPageUnit, 0, 0, toPageUnit, 0, 0)) { clip.Transform(scale); }
-					g.Clip = clip;
-				}
-				g.Transform = transform;
-			}
+			using (System.Drawing.Drawing2D.Matrix transform = g.Transform) { GdiConvert.SetPageUnit(g, ToGraphicsUnit(OutputUnit), transform); }
 			if (unit != OutputUnit)
 			{
 				float scale = (float)UnitTypeConverter.ToValue(OutputUnit, unit, 1.0);

@@ -56,7 +56,7 @@ namespace EvvoDex.Core.Common
 			return Type.GetType("Mono.Runtime") == null ? 1f : PixelsPerPageUnit(g);
 		}
 
-		internal static float PixelsPerPageUnit(System.Drawing.Graphics g)
+		private static float PixelsPerPageUnit(System.Drawing.Graphics g)
 		{
 			switch (g.PageUnit)
 			{
@@ -71,32 +71,41 @@ namespace EvvoDex.Core.Common
 		/// <summary>
 		/// Moves the page unit of g into its transform (page unit Pixel): libgdiplus (Mono) leaves the page unit out of image sizes.
 		/// </summary>
-		/// <remarks>
-		/// World coordinates keep their place, so the clip is set again in them: libgdiplus keeps it in page units.
-		/// It is set again with no world transform, so that a rectangle stays one, and cut at the visible surface
-		/// (a printer reports none): libgdiplus can't cut a turned part out of a clip over about 1448 pixels
-		/// square.
-		/// </remarks>
 		internal static void PageUnitToTransform(System.Drawing.Graphics g)
 		{
 			float scale = PixelsPerPageUnit(g);
 			using (System.Drawing.Drawing2D.Matrix transform = g.Transform)
-			using (System.Drawing.Drawing2D.Matrix toPixels = new System.Drawing.Drawing2D.Matrix(scale, 0, 0, scale, 0, 0))
 			{
-				g.ResetTransform();
-				using (System.Drawing.Region clip = g.Clip)
-				{
-					g.PageUnit = System.Drawing.GraphicsUnit.Pixel;
-					g.PageScale = 1f;
-					clip.Transform(toPixels);
-					g.ResetClip();
-					System.Drawing.RectangleF surface = g.VisibleClipBounds;
-					if (!surface.IsEmpty) { clip.Intersect(surface); }
-					g.Clip = clip;
-				}
-				transform.Multiply(toPixels, System.Drawing.Drawing2D.MatrixOrder.Append);
-				g.Transform = transform;
+				transform.Scale(scale, scale, System.Drawing.Drawing2D.MatrixOrder.Append);
+				SetPageUnit(g, System.Drawing.GraphicsUnit.Pixel, transform);
 			}
+		}
+
+		/// <summary>
+		/// Sets the page unit of g (page scale 1), then its world transform, the clip kept where it is on the device.
+		/// </summary>
+		/// <remarks>
+		/// libgdiplus keeps the clip in page units and sets it again in the current unit when the transform is set,
+		/// so it is first moved into the new unit. It is set again with no world transform, so that a rectangle stays
+		/// one, and cut at the visible surface (a printer reports none): libgdiplus can't cut a turned part out of a
+		/// clip over about 1448 pixels square.
+		/// </remarks>
+		internal static void SetPageUnit(System.Drawing.Graphics g, System.Drawing.GraphicsUnit unit, System.Drawing.Drawing2D.Matrix transform)
+		{
+			g.ResetTransform();
+			using (System.Drawing.Region clip = g.Clip)
+			{
+				float pixels = PixelsPerPageUnit(g);
+				g.PageUnit = unit;
+				g.PageScale = 1f;
+				float toPageUnit = pixels / PixelsPerPageUnit(g);
+				using (System.Drawing.Drawing2D.Matrix scale = new System.Drawing.Drawing2D.Matrix(toPageUnit, 0, 0, toPageUnit, 0, 0)) { clip.Transform(scale); }
+				g.ResetClip();
+				System.Drawing.RectangleF surface = g.VisibleClipBounds;
+				if (!surface.IsEmpty) { clip.Intersect(surface); }
+				g.Clip = clip;
+			}
+			g.Transform = transform;
 		}
 
 		private static System.Drawing.Drawing2D.LineCap ToGdiLineCap(LineCap cap)
