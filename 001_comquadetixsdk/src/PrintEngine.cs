@@ -20,6 +20,8 @@ namespace com.quadetix.sdk
         private bool disposed = false;
         /// <summary>設定読込済みフラグ</summary>
         private bool _alwaysReadSetting = false;
+        /// <summary>AssemblyResolve 登録済みフラグ</summary>
+        private static bool _resolveRegistered = false;
 
         /// <summary>使用中の Fields、Properties をClear します。</summary>
         public void Dispose()
@@ -62,13 +64,17 @@ namespace com.quadetix.sdk
         private bool InitWork()
         {
             bool ret = true;
-            // The flag belongs to this instance, so every new engine adds its own resolve handler.
+            // The settings flag belongs to this instance; the resolve handler is added once per process.
             // It is never removed.
             if (!_alwaysReadSetting)
             {
                 // Subscribed before loading settings, so assemblies the settings load needs can be
                 // found beside this assembly.
-                AppDomain.CurrentDomain.AssemblyResolve += AppDomain_ResolveEventHandler;
+                if (!_resolveRegistered)
+                {
+                    AppDomain.CurrentDomain.AssemblyResolve += AppDomain_ResolveEventHandler;
+                    _resolveRegistered = true;
+                }
 
                 Quadetix.LayoutUtilities.Common.UserSettings.LoadEditorSettings();
                 PrintDrawing.Register(Quadetix.LayoutUtilities.Common.UserSettings.Editor.EditingUnit);
@@ -77,7 +83,7 @@ namespace com.quadetix.sdk
             return ret;
         }
 
-        private System.Reflection.Assembly AppDomain_ResolveEventHandler(object sender, ResolveEventArgs args)
+        private static System.Reflection.Assembly AppDomain_ResolveEventHandler(object sender, ResolveEventArgs args)
         {
             string fpath = System.Reflection.Assembly.GetExecutingAssembly().Location;
             string dir = System.IO.Path.GetDirectoryName(fpath);
