@@ -89,10 +89,13 @@ namespace com.quadetix.sdk.poslayout
 		protected PartsImage(PartsImage source)
 			: base(source)
 		{
-			// Cloning needs Data to be non-null. The bytes are copied, so the clone does not share
+			// When Data is present, the bytes are copied, so the clone does not share
 			// the array.
-			this.Data = new byte[source.Data.Length];
-			source.Data.CopyTo(this.Data, 0);
+			if (source.Data != null)
+			{
+				this.Data = new byte[source.Data.Length];
+				source.Data.CopyTo(this.Data, 0);
+			}
 			this.Width = source.Width;
 			this.Alignment = source.Alignment;
 			this.Mode = source.Mode;
