@@ -100,6 +100,13 @@ namespace EvvoDex.Library.Controls
                     // 位置を入れ替える
                     pages.Remove(tab);
                     pages.Insert(hoverTabIndex, tab);
+                    // Headers of different widths can leave the cursor over another tab after the
+                    // move; the move is undone then so the next drag-over does not swap back.
+                    if (this.GetTabPage(point, false) != tab)
+                    {
+                        pages.Remove(tab);
+                        pages.Insert(tabIndex, tab);
+                    }
                     // Removing the page changes the selection, so the moved tab is selected again.
                     this.SelectedTab = tab;
                 }
