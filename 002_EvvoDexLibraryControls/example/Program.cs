@@ -22,7 +22,6 @@ namespace EvvoDex.Library.Controls.Example
             Text = "EvvoDex.Library.Controls example";
             ClientSize = new System.Drawing.Size(800, 560);
 
-            // The ruler draws from its Bounds, so it sits at the form's origin.
             var ruler = new RulerControl(RulerType.Horizontal) { Dock = DockStyle.Top, Height = 24, RulerScale = 200 };
 
             _pickers.Dock = DockStyle.Left;

@@ -143,7 +143,7 @@ namespace EvvoDex.Library.Controls {
 		/// </summary>
 		private void DrawRulerHorz(Graphics g) {
 			GraphicsState beginState = g.Save();
-			RectangleF rect = this.Bounds;
+			RectangleF rect = this.ClientRectangle;
 			float tickBase = this.TickBase;
 			float rate;
 
@@ -199,7 +199,7 @@ namespace EvvoDex.Library.Controls {
 			// negative positions too. Example: position 130 and step 50 put the tick for 100 at 30
 			// units left of the edge.
 			float offset = -(RulerPosition % step) * rate;
-			RectangleF rect = this.Bounds;
+			RectangleF rect = this.ClientRectangle;
 			float bottom = rect.Bottom;
 			float top = bottom - height;
 
@@ -231,7 +231,7 @@ namespace EvvoDex.Library.Controls {
 
 		private void DrawRulerVert(Graphics g) {
 			GraphicsState beginState = g.Save();
-			RectangleF rect = this.Bounds;
+			RectangleF rect = this.ClientRectangle;
 			float tickBase = this.TickBase;
 			float rate;
 
@@ -271,7 +271,7 @@ namespace EvvoDex.Library.Controls {
 		private void DrawLineVert(Graphics g, float rate, float step, float width) {
 			int num = (int)(RulerScale / step) + 2;
 			float offset = -(RulerPosition % step) * rate;
-			RectangleF rect = this.Bounds;
+			RectangleF rect = this.ClientRectangle;
 			float right = rect.Right;
 			float left = right - width;
 
