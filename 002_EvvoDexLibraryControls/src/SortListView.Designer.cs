@@ -322,9 +322,23 @@ namespace EvvoDex.Library.Controls
 
                     break;
                 case ComparerMode.DateTime:
-                    returnVal
-                        = DateTime.Compare(DateTime.Parse(listviewX.SubItems[_column].Text),
-                            DateTime.Parse(listviewY.SubItems[_column].Text));
+                    DateTime dtX, dtY;
+                    bool timeParsedX = DateTime.TryParse(listviewX.SubItems[_column].Text, out dtX);
+                    bool timeParsedY = DateTime.TryParse(listviewY.SubItems[_column].Text, out dtY);
+                    if (timeParsedX && timeParsedY)
+                    {
+                        returnVal = DateTime.Compare(dtX, dtY);
+                    }
+                    else if (!timeParsedX && !timeParsedY)
+                    {
+                        returnVal
+                            = String.Compare(listviewX.SubItems[_column].Text,
+                            listviewY.SubItems[_column].Text);
+                    }
+                    else
+                    {
+                        returnVal = (timeParsedX) ? -1 : 1;
+                    }
                     break;
 
             }//switch
