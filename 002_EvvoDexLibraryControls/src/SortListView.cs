@@ -84,7 +84,7 @@ namespace EvvoDex.Library.Controls
                 {
                     // Items are matched to groups by name, so two groups sharing a name both
                     // collect the same items.
-                    if (gitem.Name == item.Group.Name)
+                    if (item.Group != null && gitem.Name == item.Group.Name)
                     {
                         lst.Add(item);
                     }
@@ -93,6 +93,16 @@ namespace EvvoDex.Library.Controls
                 lst.Sort(listViewItemSorter);
                 lstlist.Add(lst);
             }//foreach gitem
+
+            System.Collections.ArrayList ungrouped = new System.Collections.ArrayList();
+            foreach (ListViewItem item in this.Items)
+            {
+                if (item.Group == null)
+                {
+                    ungrouped.Add(item);
+                }
+            }
+            ungrouped.Sort(listViewItemSorter);
 
             //リストのクリア
             this.Items.Clear();
@@ -115,6 +125,10 @@ namespace EvvoDex.Library.Controls
                     this.Items.Add(item);
                 }
             }//end for
+            foreach (ListViewItem item in ungrouped)
+            {
+                this.Items.Add(item);
+            }
         }//SortInnerGroups
 
         /// <summary>

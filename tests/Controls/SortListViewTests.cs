@@ -35,5 +35,31 @@ namespace ReceiptPrint.Tests.Controls
                 Assert.Equal(expected, list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray());
             }
         }
+
+        // In a group an empty date sorts after the dates; an item in no group stays, after the groups.
+        [Fact]
+        public void GroupedListSortsEmptyDatesLastAndKeepsUngroupedItems()
+        {
+            using (var list = new ClickableSortListView())
+            using (var closer = new Timer { Interval = 50 })
+            {
+                list.Columns.Add("Name");
+                list.Columns.Add("Modified");
+                list.ColumnModes = new[] { ComparerMode.String, ComparerMode.DateTime };
+                ListViewGroup group = list.Groups.Add("files", "Files");
+                list.Items.Add(new ListViewItem(new[] { "a", "" }, group));
+                list.Items.Add(new ListViewItem(new[] { "b", "2024/9/1" }, group));
+                list.Items.Add(new ListViewItem(new[] { "c", "2023/12/24" }, group));
+                list.Items.Add(new ListViewItem(new[] { "d", "2022/1/1" }));
+                list.CreateControl();
+                // A failed sort shows its error in a message box, which is closed.
+                closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+                closer.Start();
+
+                list.ClickColumn(1);
+
+                Assert.Equal(new[] { "c", "b", "a", "d" }, list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray());
+            }
+        }
     }
 }
