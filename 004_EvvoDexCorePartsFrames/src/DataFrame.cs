@@ -178,7 +178,7 @@ namespace EvvoDex.Core.Parts.Frames
 			{
 				// The table itself is not serialized, so a loaded frame stays unbound until
 				// FrameTable is assigned again.
-				ColumnIndex = (int)info.GetValue("ColumnIndex", typeof(int));
+				_columnIndex = (int)info.GetValue("ColumnIndex", typeof(int));
 			}
 		}
 

@@ -102,10 +102,13 @@ namespace ReceiptPrint.Tests.Parts
             Assert.Equal(string.Empty, InnerText(frame));
         }
 
-        [Fact]
-        public void SoapRoundTripKeepsFrameTextAndBounds()
+        // A data frame is saved with no column chosen, -1.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SoapRoundTripKeepsFrameTextAndBounds(bool dataFrame)
         {
-            var frame = WithText(new FrameBase());
+            var frame = WithText(dataFrame ? new DataFrame() : new FrameBase());
             frame.Text = "Total";
             frame.Bounds = new RectD(1.5, 2, 30, 8);
 
@@ -122,6 +125,7 @@ namespace ReceiptPrint.Tests.Parts
             Assert.Equal(new RectD(1.5, 2, 30, 8), copy.Bounds);
             Assert.Equal("Total", InnerText(copy));
             Assert.Equal(copy.Bounds, copy.InternalParts.Bounds);
+            Assert.Equal(dataFrame, copy is DataFrame);
         }
     }
 }
