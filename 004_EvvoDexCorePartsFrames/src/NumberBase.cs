@@ -160,8 +160,11 @@ namespace EvvoDex.Core.Parts.Frames
                             switch (nfi.NumberNegativePattern)
                             {
                                 case 0:	// (n)
-                                    index_base += 1;
-                                    len -= 2;
+                                    if (text.StartsWith("(", StringComparison.Ordinal))
+                                    {
+                                        index_base += 1;
+                                        len -= 2;
+                                    }
                                     break;
                                 case 1:	// -n
                                     if (text.IndexOf(negativeSign) >= 0)
