@@ -918,7 +918,7 @@ namespace Quadetix.LayoutUtilities.Common.Documents
 			}
 			allPartsBoundingBox.Dispose();
 			drawingPartsBoundingBox.Dispose();
-			this._renderLength = this._length;
+			if (!isShortingPage) this._renderLength = this._length;
 		}
 
 		/// <summary>
