@@ -71,7 +71,7 @@ namespace ReceiptPrint.Tests.Exports
             ElementHost qr = Host(page, ElementTypes.FieldBarcode, "QR1", 0, 20, 20, 20);
             qr.CodeType = BarcodeTypes.QrCode;
             qr.DefaultCode = "https://example.com/";
-            ElementHost code = Host(page, ElementTypes.FieldBarcode, "Code1", 0, 45, 60, 12);
+            ElementHost code = Host(page, ElementTypes.FieldBarcode, "Code1", 0.57, 45, 60, 12);
             code.CodeType = BarcodeTypes.Code128;
             code.DefaultCode = "12345678";
             Host(page, ElementTypes.FigureRectangle, "Box", 0, 0, 72, 60);
@@ -137,6 +137,7 @@ namespace ReceiptPrint.Tests.Exports
             Assert.Equal(BarcodeTypes.QrCode, hosts[2].CodeType);
             Assert.Equal(BarcodeTypes.Code128, hosts[3].CodeType);
             Assert.Equal("12345678", hosts[3].DefaultCode);
+            Assert.Equal(0.57, hosts[3].Location.X, 2);
             Assert.Equal(45, hosts[3].Location.Y, 2);
 
             // The box's top and bottom come back as turned line images. They draw on a Graphics clipped

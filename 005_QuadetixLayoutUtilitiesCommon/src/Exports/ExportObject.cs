@@ -337,7 +337,7 @@ namespace Quadetix.LayoutUtilities.Common.Exports
 			{
 				target *= 10;
 			}
-			return (int)target;
+			return (int)Math.Round(target, MidpointRounding.AwayFromZero);
 		}
 
 		/// <summary>
