@@ -355,6 +355,10 @@ namespace Quadetix.LayoutUtilities.Common.Exports
             this.JapaneseFont = source.JapaneseFont.Clone();
             this.ChineseFont = source.ChineseFont.Clone();
             this.KoreanFont = source.KoreanFont.Clone();
+            for (var i = 0; i < this.TrueTypeFonts.Length; i++)
+            {
+                this.TrueTypeFonts[i] = source.TrueTypeFonts[i].Clone();
+            }
             // The loop bound comes from this object's array (four entries), not the source's. A
             // source with fewer download fonts throws IndexOutOfRangeException, and any extra
             // entries are dropped.
