@@ -896,13 +896,19 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 							EvvoDex.Core.Common.Drawing.Instance.IsPrinting;
 						// The adjustment is computed with the printing flag forced on. The
 						// caller's flag is restored right after the call, so on-screen rendering
-						// is not left in print mode. If GetAdjustmentSource throws, the catch
-						// below runs before the restore and the flag stays forced on.
+						// is not left in print mode. The restore also runs if GetAdjustmentSource
+						// throws.
 						EvvoDex.Core.Common.Drawing.Instance.IsPrinting = true;
-						imageSource = EvvoDex.Core.Common.Drawing.Instance.GetAdjustmentSource(
-							imageSource , imageAdjustment);
-						EvvoDex.Core.Common.Drawing.Instance.IsPrinting =
-							priorIsPrinting;
+						try
+						{
+							imageSource = EvvoDex.Core.Common.Drawing.Instance.GetAdjustmentSource(
+								imageSource , imageAdjustment);
+						}
+						finally
+						{
+							EvvoDex.Core.Common.Drawing.Instance.IsPrinting =
+								priorIsPrinting;
+						}
 					}
 					if( imageSource != null && imageSource.CanUse )
 					{
