@@ -380,7 +380,11 @@ namespace Quadetix.LayoutUtilities.Common.Printing
         private void _pm_EndPrint(object sender, PrintEventArgs e)
         {
             // Close is deferred to a UI-thread timer tick 500 ms later rather than run inside the
-            // EndPrint notification.
+            // EndPrint notification. Only one close is scheduled.
+            if (_timer != null)
+            {
+                return;
+            }
             _timer = new Timer();
             _timer.Interval = 500;
             _timer.Tick += new EventHandler(_timer_Tick);
