@@ -344,7 +344,8 @@ namespace EvvoDex.Library.Barcode
                 {
 					base.BeginUpdate();
                     this._dmxModel = value;
-                    this._qRversion = this.Get_Round_Version(this._qRversion);
+                    if (this._codeType == enumCodeType.codeQR || this._codeType == enumCodeType.codeiQR || this._codeType == enumCodeType.codeDmX)
+                        this._qRversion = this.Get_Round_Version(this._qRversion);
                     base.EndUpdate(true);
                 }
             }
@@ -522,7 +523,8 @@ namespace EvvoDex.Library.Barcode
                     this._modelNo = value;
                     // A model change can shrink the version range, so the version is clamped
                     // again, and model1M4 also caps the ECC level.
-                    this._qRversion = this.Get_Round_Version(this._qRversion);
+                    if (this._codeType == enumCodeType.codeQR || this._codeType == enumCodeType.codeiQR || this._codeType == enumCodeType.codeDmX)
+                        this._qRversion = this.Get_Round_Version(this._qRversion);
                     if (this._modelNo == enumModelNo.model1M4) this._eccLevel = this.Get_Valid_EccLevel(this._eccLevel);
                     base.EndUpdate(true);
                 }
@@ -953,7 +955,8 @@ namespace EvvoDex.Library.Barcode
                 {
 					base.BeginUpdate();
                     this._iqrModel = value;
-                    this._qRversion = this.Get_Round_Version(this._qRversion);
+                    if (this._codeType == enumCodeType.codeQR || this._codeType == enumCodeType.codeiQR || this._codeType == enumCodeType.codeDmX)
+                        this._qRversion = this.Get_Round_Version(this._qRversion);
                     base.EndUpdate(true);
                 }
             }

@@ -44,6 +44,20 @@ namespace ReceiptPrint.Tests.Barcode
             Assert.Equal(expected, Make(type, data).CanDraw);
         }
 
+        // QR and DataMatrix models may be chosen while the code is linear; they wait for a 2D code type.
+        [Fact]
+        public void ModelsChosenForA2DCodeKeepALinearBarcodeDrawable()
+        {
+            EvvoDex.Core.Common.Drawing.Instance = new MillimeterDrawing();
+            BarcodeAd barcode = Make(enumCodeType.CodeTypeEAN13, "4901234567894");
+
+            barcode.ModelNo = enumModelNo.model1M4;
+            barcode.DmxModel = enumDmxModel.dmxModelMicro11;
+            barcode.iQRModel = enumDmxModel.dmxModelMicro11;
+
+            Assert.True(barcode.CanDraw);
+        }
+
         // Bounds 5..15 mm (40..120 dots). A 21-cell QR with its 5-cell quiet zone is 31 cells: at 0.5 mm
         // (4 dots) its modules run from 60 to 144 dots and are cut at the bounds; at 0.25 mm they fit.
         [Theory]
