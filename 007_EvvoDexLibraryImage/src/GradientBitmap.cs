@@ -73,9 +73,9 @@ namespace EvvoDex.Library.Image {
                     }
                 }
             } else {
-                // The slope is negated because pixel Y grows downwards while the angle is measured
-                // with Y pointing up.
-                var a = -Math.Tan(EvvoDex.Core.Common.Angles.DegreeToRadian(angle));
+                // Lines of equal colour run across the gradient, so with pixel Y growing downwards
+                // and the angle measured with Y pointing up their horizontal shift per row is tan.
+                var a = Math.Tan(EvvoDex.Core.Common.Angles.DegreeToRadian(angle));
                 // The span covers the horizontal distance plus the horizontal shift the slanted
                 // line picks up over the vertical distance, so the far corner lands on the last
                 // stop.

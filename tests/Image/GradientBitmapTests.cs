@@ -32,6 +32,20 @@ namespace ReceiptPrint.Tests.Image
             Assert.Equal(new byte[] { 0, 0, 0, 255, 8, 20, 40, 255, 16, 40, 80, 255, 24, 60, 120, 255, 32, 80, 160, 255 }, pixels);
         }
 
+        // At 45 degrees the colour runs from the bottom-left corner to the top-right one, and is the
+        // same along the other diagonal.
+        [Fact]
+        public void LinearAtAnAngleRunsAcrossTheImageToTheFarCorner()
+        {
+            var pixels = new byte[3 * 3 * 4];
+
+            GradientBitmap.CreateLinePattern(3, 3, 12, pixels, 0, 0, 45, Stops);
+
+            Assert.Equal(Pixel(pixels, 12, 0, 0), Pixel(pixels, 12, 2, 2));
+            Assert.True(Pixel(pixels, 12, 2, 0)[2] > Pixel(pixels, 12, 1, 1)[2]);
+            Assert.True(Pixel(pixels, 12, 1, 1)[2] > Pixel(pixels, 12, 0, 2)[2]);
+        }
+
         // 8 x 4 image: the ellipse has radii 4 and 2 around the centre (4, 2).
         [Fact]
         public void CircleScalesDistanceByEllipseRadius()
