@@ -290,7 +290,8 @@ namespace ReceiptPrint
 
             ////////////////////////////////
             // 印刷実行
-            doPrint(connectType, address, lpe, isUpsideDown, option);
+            result = doPrint(connectType, address, lpe, isUpsideDown, option);
+            showWindowsPOSPrintSDKMessage(result);
 
             // 印刷データ生成を終了する。
             lpe.EndPrint();

@@ -18,6 +18,7 @@ namespace ReceiptPrint.Tests.Receipt
         private readonly string _output = Path.Combine(Path.GetTempPath(), "receipt-" + Guid.NewGuid().ToString("N"));
         private readonly string _previousDirectory = Directory.GetCurrentDirectory();
         private readonly Form1 _form;
+        private string _result;
 
         public Form1Tests()
         {
@@ -70,6 +71,13 @@ namespace ReceiptPrint.Tests.Receipt
         private string[] Print()
         {
             File.Delete(Path.Combine(_output, "commands.txt"));
+            _result = null;
+            // The print result is shown in a message box, which is read and closed.
+            ReceiptPrint.Tests.Exports.ExportTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                _result = Get<string>("msgbox_text", f);
+                f.Close();
+            });
             Get<Button>("button_Print").PerformClick();
             return Commands();
         }
@@ -119,6 +127,7 @@ namespace ReceiptPrint.Tests.Receipt
         {
             string[] commands = Print();
             Assert.Contains("Connect(3,\"StandIn-USB-1\")", commands[1]);
+            Assert.Equal("Success.  (0)", _result);
             Bitmap[] frames = Bitmaps(commands);
             Assert.Equal(8, frames.Length);
             for (int i = 1; i <= 5; i++)
@@ -196,6 +205,7 @@ namespace ReceiptPrint.Tests.Receipt
             string[] commands = Print();
             Assert.Contains(commands, c => c.StartsWith("Connect(4,\"\") = 1002"));
             Assert.DoesNotContain(commands, c => c.StartsWith("PrintBitmap("));
+            Assert.EndsWith("(-1)", _result);
         }
     }
 }
