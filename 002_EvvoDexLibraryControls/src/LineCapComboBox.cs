@@ -324,15 +324,15 @@ namespace EvvoDex.Library.Controls
                 e.DrawBackground();
             }
 
-            float var_centor=(var_rect.Top + var_rect.Bottom)/2f;
+            float var_center=(var_rect.Top + var_rect.Bottom)/2f;
 
             var_gr.DrawLine
             (
                 var_pen,
                 var_rect.Left,
-                var_centor,
+                var_center,
                 var_rect.Right,
-                var_centor
+                var_center
             );
 
             var_pen.Dispose();

@@ -31,7 +31,7 @@ namespace Quadetix.LayoutUtilities.Printing {
         /// Created once in the constructor and never cleared by this class, so the null checks
         /// below return -1 or do nothing only if it is missing.
         /// </summary>
-        private DocumentController _contoller;
+        private DocumentController _controller;
 
         #region 初期化
 
@@ -44,15 +44,15 @@ namespace Quadetix.LayoutUtilities.Printing {
             if (renew) {
                 DeleteControllerInstance();
             }
-            if (_contoller == null) {
-                _contoller = new DocumentController();
+            if (_controller == null) {
+                _controller = new DocumentController();
             }
         }
 
         private void DeleteControllerInstance() {
 
-            if (_contoller != null) {
-                _contoller = null;
+            if (_controller != null) {
+                _controller = null;
             }
         }
 
@@ -67,27 +67,27 @@ namespace Quadetix.LayoutUtilities.Printing {
         /// missing, empty or unreadable path.
         /// </summary>
         public int Open(string filePath) {
-            return this._contoller.Open(filePath);
+            return this._controller.Open(filePath);
         }
 
         public void Close() {
 
-            if (_contoller != null) {
-                this._contoller.Close();
+            if (_controller != null) {
+                this._controller.Close();
             }
         }
 
         public void BeginPrint() {
 
-            if (_contoller != null) {
-                this._contoller.BeginPrint();
+            if (_controller != null) {
+                this._controller.BeginPrint();
             }
         }
 
         public void EndPrint() {
 
-            if (_contoller != null) {
-                _contoller.EndPrint();
+            if (_controller != null) {
+                _controller.EndPrint();
             }
         }
 
@@ -97,8 +97,8 @@ namespace Quadetix.LayoutUtilities.Printing {
         public int DoPrint(string printerName) {
 
             int ret = -1;
-            if (_contoller != null
-                && this._contoller.DoPrint(printerName, false)) {
+            if (_controller != null
+                && this._controller.DoPrint(printerName, false)) {
                 ret = 0;
             }
             return ret;
@@ -107,8 +107,8 @@ namespace Quadetix.LayoutUtilities.Printing {
         public int DoPreview(string printerName) {
 
             int ret = -1;
-            if (_contoller != null
-                && this._contoller.DoPrint(printerName, true)) {
+            if (_controller != null
+                && this._controller.DoPrint(printerName, true)) {
                 ret = 0;
             }
             return ret;
@@ -120,23 +120,23 @@ namespace Quadetix.LayoutUtilities.Printing {
         /// </summary>
         public int InitFrame(string frameName) {
 
-            if (_contoller != null) {
-                return this._contoller.InitFrame(frameName);
+            if (_controller != null) {
+                return this._controller.InitFrame(frameName);
             }
             return -1;
         }
 
         public int GetParts(int frameIndex, string partsName) {
 
-            if (_contoller != null) {
-                return this._contoller.SearchPartsIndex(frameIndex, partsName);
+            if (_controller != null) {
+                return this._controller.SearchPartsIndex(frameIndex, partsName);
             }
             return -1;
         }
 
         public int SetPartsData(int frameIndex, int partsIndex, string setText) {
-            if (_contoller != null) {
-                return this._contoller.SetText(frameIndex, partsIndex, setText);
+            if (_controller != null) {
+                return this._controller.SetText(frameIndex, partsIndex, setText);
             }
             return -1;
         }
@@ -146,8 +146,8 @@ namespace Quadetix.LayoutUtilities.Printing {
         /// passed in.
         /// </summary>
         public int AddFrame(int frameIndex) {
-            if (_contoller != null) {
-                return this._contoller.AddPrintFrame(frameIndex);
+            if (_controller != null) {
+                return this._controller.AddPrintFrame(frameIndex);
             }
             return -1;
         }
@@ -159,8 +159,8 @@ namespace Quadetix.LayoutUtilities.Printing {
 
             int ret = -1;
 
-            if (_contoller != null
-                && this._contoller.HidePreview(filePath)) {
+            if (_controller != null
+                && this._controller.HidePreview(filePath)) {
                 ret = 0;
             }
             return ret;
@@ -173,8 +173,8 @@ namespace Quadetix.LayoutUtilities.Printing {
 
             int ret = -1;
 
-            if (_contoller != null
-                && _contoller.PreparePrint(filePath)) {
+            if (_controller != null
+                && _controller.PreparePrint(filePath)) {
                 ret = 0;
             }
             return ret;

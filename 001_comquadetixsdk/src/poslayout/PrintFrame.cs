@@ -217,14 +217,14 @@ namespace com.quadetix.sdk.poslayout
                     frameLength = work;
                 }
 
-                var imgageWidth = option.MapModeToDot(frameWidth);
+                var imageWidth = option.MapModeToDot(frameWidth);
                 var imageHeight = option.MapModeToDot(frameLength);
                 // MapModeToDot returns 0 for a zero extent, and a Bitmap cannot have a zero size,
                 // so each side is clamped to at least 1 dot.
-                imgageWidth = Math.Max(imgageWidth, 1);
+                imageWidth = Math.Max(imageWidth, 1);
                 imageHeight = Math.Max(imageHeight, 1);
 
-                using (Bitmap image = new Bitmap(imgageWidth, imageHeight))
+                using (Bitmap image = new Bitmap(imageWidth, imageHeight))
                 {
                     // The bitmap resolution is set to the same DPI as the drawing settings, so
                     // page units map onto printer dots.

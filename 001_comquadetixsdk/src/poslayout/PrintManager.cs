@@ -127,8 +127,8 @@ namespace com.quadetix.sdk.poslayout
             }
 
             {
-                var buzzzerEnd = option.BuzzerEnd;
-                for (var i = 0; i < buzzzerEnd; i++)
+                var buzzerEnd = option.BuzzerEnd;
+                for (var i = 0; i < buzzerEnd; i++)
                 {
                     THROWEX(printer.PrintData(BUZZER_VALUE));
                 }
