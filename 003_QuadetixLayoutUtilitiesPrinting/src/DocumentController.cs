@@ -16,6 +16,8 @@ namespace Quadetix.LayoutUtilities.Printing {
         /// 単位系などの設定はすでに済ませてあるかどうか
         /// </summary>
         private bool _alwaysReadSetting;
+        /// <summary>AssemblyResolve 登録済みフラグ</summary>
+        private static bool _resolveRegistered = false;
 
         private Document _docSource;
         private Document _docWork;
@@ -34,13 +36,16 @@ namespace Quadetix.LayoutUtilities.Printing {
 
             bool ret = true;
 
-            // The resolve handler and the drawing instance are set up once per controller; without
-            // the flag, each Open would add another handler to the AppDomain.
+            // The drawing instance is set up once per controller and the resolve handler once per
+            // process; without the flags, each Open would add another handler to the AppDomain.
             if (!this._alwaysReadSetting) {
                 //Setting ClassInitialize
-                AppDomain currentDomain = AppDomain.CurrentDomain;
-                currentDomain.AssemblyResolve +=
-                    new ResolveEventHandler(AppDomain_ResolveEventHandler);
+                if (!_resolveRegistered) {
+                    AppDomain currentDomain = AppDomain.CurrentDomain;
+                    currentDomain.AssemblyResolve +=
+                        new ResolveEventHandler(AppDomain_ResolveEventHandler);
+                    _resolveRegistered = true;
+                }
 
                 {
                     // The drawing instance is registered in millimetres here; Open then switches
@@ -54,7 +59,7 @@ namespace Quadetix.LayoutUtilities.Printing {
             return ret;
         }
 
-        System.Reflection.Assembly
+        static System.Reflection.Assembly
         AppDomain_ResolveEventHandler(object sender, ResolveEventArgs args) {
 
             // The probe uses this assembly's own folder and extension, so a dependency resolves
