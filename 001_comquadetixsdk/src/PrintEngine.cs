@@ -19,7 +19,7 @@ namespace com.quadetix.sdk
         /// <summary>Dispose 済みフラグ</summary>
         private bool disposed = false;
         /// <summary>設定読込済みフラグ</summary>
-        private bool _alwaysReadSetting = false;
+        private bool _alreadyReadSetting = false;
         /// <summary>AssemblyResolve 登録済みフラグ</summary>
         private static bool _resolveRegistered = false;
 
@@ -66,7 +66,7 @@ namespace com.quadetix.sdk
             bool ret = true;
             // The settings flag belongs to this instance; the resolve handler is added once per process.
             // It is never removed.
-            if (!_alwaysReadSetting)
+            if (!_alreadyReadSetting)
             {
                 // Subscribed before loading settings, so assemblies the settings load needs can be
                 // found beside this assembly.
@@ -78,7 +78,7 @@ namespace com.quadetix.sdk
 
                 Quadetix.LayoutUtilities.Common.UserSettings.LoadEditorSettings();
                 PrintDrawing.Register(Quadetix.LayoutUtilities.Common.UserSettings.Editor.EditingUnit);
-                _alwaysReadSetting = true;
+                _alreadyReadSetting = true;
             }
             return ret;
         }

@@ -140,7 +140,7 @@ namespace EvvoDex.Library.Controls
             {
 
                 //ソート方法によるソート**********
-                int minlen = (listviewX.SubItems[_column].Text.Length >= listviewY.SubItems[_column].Text.Length) ? listviewX.SubItems[_column].Text.Length : listviewY.SubItems[_column].Text.Length;
+                int maxlen = (listviewX.SubItems[_column].Text.Length >= listviewY.SubItems[_column].Text.Length) ? listviewX.SubItems[_column].Text.Length : listviewY.SubItems[_column].Text.Length;
 
 
                 double dblX; double dblY;
@@ -169,8 +169,8 @@ namespace EvvoDex.Library.Controls
                         else
                         {
                             returnVal
-                                = String.Compare(listviewX.SubItems[_column].Text.PadLeft(minlen),
-                                      listviewY.SubItems[_column].Text.PadLeft(minlen));
+                                = String.Compare(listviewX.SubItems[_column].Text.PadLeft(maxlen),
+                                      listviewY.SubItems[_column].Text.PadLeft(maxlen));
                         }
 
 
@@ -313,11 +313,11 @@ namespace EvvoDex.Library.Controls
                     }
                     else
                     {
-                        int minlen = (listviewX.SubItems[_column].Text.Length >= listviewY.SubItems[_column].Text.Length) ? listviewX.SubItems[_column].Text.Length : listviewY.SubItems[_column].Text.Length;
+                        int maxlen = (listviewX.SubItems[_column].Text.Length >= listviewY.SubItems[_column].Text.Length) ? listviewX.SubItems[_column].Text.Length : listviewY.SubItems[_column].Text.Length;
 
                         returnVal
-                            = String.Compare(listviewX.SubItems[_column].Text.PadLeft(minlen),
-                                  listviewY.SubItems[_column].Text.PadLeft(minlen));
+                            = String.Compare(listviewX.SubItems[_column].Text.PadLeft(maxlen),
+                                  listviewY.SubItems[_column].Text.PadLeft(maxlen));
                     }
 
                     break;

@@ -15,7 +15,7 @@ namespace Quadetix.LayoutUtilities.Printing {
         /// <summary>
         /// 単位系などの設定はすでに済ませてあるかどうか
         /// </summary>
-        private bool _alwaysReadSetting;
+        private bool _alreadyReadSetting;
         /// <summary>AssemblyResolve 登録済みフラグ</summary>
         private static bool _resolveRegistered = false;
 
@@ -38,7 +38,7 @@ namespace Quadetix.LayoutUtilities.Printing {
 
             // The drawing instance is set up once per controller and the resolve handler once per
             // process; without the flags, each Open would add another handler to the AppDomain.
-            if (!this._alwaysReadSetting) {
+            if (!this._alreadyReadSetting) {
                 //Setting ClassInitialize
                 if (!_resolveRegistered) {
                     AppDomain currentDomain = AppDomain.CurrentDomain;
@@ -53,7 +53,7 @@ namespace Quadetix.LayoutUtilities.Printing {
                     PrintingDrawing.Register(EvvoDex.Core.Common.UnitType.Mmetric);
                 }
 
-                this._alwaysReadSetting = true;
+                this._alreadyReadSetting = true;
             }
 
             return ret;
@@ -64,9 +64,9 @@ namespace Quadetix.LayoutUtilities.Printing {
 
             // The probe uses this assembly's own folder and extension, so a dependency resolves
             // only if it sits beside this file with the same extension.
-            string largeAssemblyDir = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            string dir = System.IO.Path.GetDirectoryName(largeAssemblyDir);
-            string ext = System.IO.Path.GetExtension(largeAssemblyDir);
+            string assemblyPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            string dir = System.IO.Path.GetDirectoryName(assemblyPath);
+            string ext = System.IO.Path.GetExtension(assemblyPath);
 
             // DLL読み込み先の候補探し
             string[] asmFiles = null;

@@ -361,46 +361,46 @@ namespace EvvoDex.Library.Image {
             // 各矩形の端とグラデーションの角度に基づいて始点と終点の位置を求める
 
             var result = new PointD[2];
-            // Despite its name this holds degrees normalised into 0 to 360; it picks the rectangle
+            // Degrees normalised into 0 to 360; they pick the rectangle
             // corners or edge midpoints the gradient runs between.
-            var radianAngle = Angles.NormalizeDegree(angle);
-            if(radianAngle == 0) {
+            var degreeAngle = Angles.NormalizeDegree(angle);
+            if(degreeAngle == 0) {
                 // ─...-90度
                 result[0].X = rect.Left;
                 result[0].Y = (rect.Top + rect.Bottom) / 2;
                 result[1].X = rect.Right;
                 result[1].Y = (rect.Top + rect.Bottom) / 2;
-            } else if(radianAngle < 90) {
+            } else if(degreeAngle < 90) {
                 // ／...-45度
                 result[0].X = rect.Left;
                 result[0].Y = rect.Bottom;
                 result[1].X = rect.Right;
                 result[1].Y = rect.Top;
-            } else if(radianAngle == 90) {
+            } else if(degreeAngle == 90) {
                 // │...0度
                 result[0].X = (rect.Left + rect.Right) / 2;
                 result[0].Y = rect.Bottom;
                 result[1].X = (rect.Left + rect.Right) / 2;
                 result[1].Y = rect.Top;
-            } else if(radianAngle < 180) {
+            } else if(degreeAngle < 180) {
                 // ＼...45度
                 result[0].X = rect.Right;
                 result[0].Y = rect.Bottom;
                 result[1].X = rect.Left;
                 result[1].Y = rect.Top;
-            } else if(radianAngle == 180) {
+            } else if(degreeAngle == 180) {
                 // ─...90度
                 result[0].X = rect.Right;
                 result[0].Y = (rect.Top + rect.Bottom) / 2;
                 result[1].X = rect.Left;
                 result[1].Y = (rect.Top + rect.Bottom) / 2;
-            } else if(radianAngle < 270) {
+            } else if(degreeAngle < 270) {
                 // ／...135度
                 result[0].X = rect.Right;
                 result[0].Y = rect.Top;
                 result[1].X = rect.Left;
                 result[1].Y = rect.Bottom;
-            } else if(radianAngle == 270) {
+            } else if(degreeAngle == 270) {
                 // │...180°
                 result[0].X = (rect.Left + rect.Right) / 2;
                 result[0].Y = rect.Top;
