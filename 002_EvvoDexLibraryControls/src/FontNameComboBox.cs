@@ -338,7 +338,7 @@ namespace EvvoDex.Library.Controls
             // フォント名を取得
 
             Graphics var_gr=e.Graphics;
-            RectangleF var_rect=(RectangleF)e.Bounds;
+            RectangleF var_rect=e.Bounds;
             string var_fontName=this.Items[e.Index].ToString();
             FontFamily var_fontFamily=new FontFamily(var_fontName);
 

@@ -269,7 +269,7 @@ namespace EvvoDex.Library.Controls
             // 線端を取得
 
             Graphics var_gr = e.Graphics;
-            RectangleF var_rect = (RectangleF)e.Bounds;
+            RectangleF var_rect = e.Bounds;
             LineCap var_lineCap = (LineCap)Enum.Parse(typeof(LineCap), this.Items[e.Index].ToString());
 
             // 描画

@@ -229,7 +229,7 @@ namespace EvvoDex.Library.Controls
             // 線の結合部を取得
 
             Graphics var_gr=e.Graphics;
-            RectangleF var_rect=(RectangleF)e.Bounds;
+            RectangleF var_rect=e.Bounds;
             LineJoin var_lineJoin=(LineJoin)Enum.Parse(typeof(LineJoin), this.Items[e.Index].ToString());
 
             // 描画

@@ -180,7 +180,7 @@ namespace EvvoDex.Library.Controls
                         DateTime dtX, dtY;
                         bool timeParsedX = DateTime.TryParse(listviewX.SubItems[_column].Text, out dtX);
                         bool timeParsedY = DateTime.TryParse(listviewY.SubItems[_column].Text, out dtY);
-                        if (timeParsedX && timeParsedY != false)
+                        if (timeParsedX && timeParsedY)
                         {
                             returnVal = DateTime.Compare(dtX, dtY);
                         }

@@ -51,7 +51,7 @@ namespace EvvoDex.Library.Controls
                             // A new comparer is built on each click from the shared one's column,
                             // order and mode, so folder sorting follows the same toggled order.
                             this.ListViewItemSorter
-                                = new FileSystemItemComparer((int)listViewItemSorter.Column, (SortOrder)listViewItemSorter.Order, (ComparerMode)listViewItemSorter.Mode);
+                                = new FileSystemItemComparer(listViewItemSorter.Column, listViewItemSorter.Order, listViewItemSorter.Mode);
                             break;
 
                     } //switch

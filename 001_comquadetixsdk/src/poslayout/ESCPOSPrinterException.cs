@@ -78,8 +78,7 @@ namespace com.quadetix.sdk.poslayout
 			{
 				// Always built from Result, so a message passed to the string constructors never
 				// appears here; those constructors leave Result at 0.
-				string ret = string.Format("ESCPOSPrinter returned an error: {0}", Result); 
-				return ret;
+				return string.Format("ESCPOSPrinter returned an error: {0}", Result);
 			}
 		}
     }
