@@ -148,7 +148,7 @@ namespace com.quadetix.sdk.poslayout
 			109,
 			110,
 			111,
-			// Ean128 (11), which PrintFrame sends here, was missing and indexed past the table.
+			// Ean128 (11)
 			112,
 		};
 	}
