@@ -169,7 +169,7 @@ namespace com.quadetix.sdk
         /// <remarks>Open関数の戻り値が0以外(エラー有り)の場合、以後のAPI操作は内容を保障できません。</remarks>
         public virtual int Open(string pathName)
         {
-            int ret = 0;
+            int ret = poslayout.LPEConst.CPE_SUCCESS;
             try
             {
                 // A bad or missing path is thrown from here and becomes -1. A failed or null load
@@ -185,12 +185,12 @@ namespace com.quadetix.sdk
                 }
                 catch
                 {
-                    ret = -2;
+                    ret = poslayout.LPEConst.CPE_E_FORMAT;
                 }
             }
             catch
             {
-                ret = -1;
+                ret = poslayout.LPEConst.CPE_E_OTHER;
             }
             return ret;
         }
