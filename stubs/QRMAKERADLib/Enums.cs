@@ -9,8 +9,8 @@
 
 namespace QRMAKERADLib
 {
-    // Symbology. Spelling families: code* (006 BarcodeAd.cs), enumCode* (005 ElementHost.7.cs),
-    // CodeType* (005 ElementHost.4.cs, receipt XML), enumCodeType* (005 ElementHost.5.cs).
+    // Symbology. Spelling families: code* (006 BarcodeAd.cs), enumCode* (005 ElementHost.FiguresAndDescriptors.cs),
+    // CodeType* (005 ElementHost.ImageAndBarcode.cs, receipt XML), enumCodeType* (005 ElementHost.BarcodeAndNumbering.cs).
     public enum enumCodeType
     {
         CodeTypeQRCODE = 0,
@@ -75,19 +75,19 @@ namespace QRMAKERADLib
         enumCodeDataMatrix = 17,
         enumCodeTypeDMATRIX = 17,
 
-        // GS1 composite. ElementHost.5.cs gives enumCodeTypeRSS the composite properties
+        // GS1 composite. ElementHost.BarcodeAndNumbering.cs gives enumCodeTypeRSS the composite properties
         // (CompositeModel, Dsp2dStr); BarcodeAd.cs uses codeMicroQR with CompositeModel and
         // PDF417Colum and demands two lines of input (linear part and composite part).
         enumCodeCCCX = 18,
         enumCodeTypeRSS = 18,
         codeMicroQR = 18,
 
-        // GS1 DataBar (RSS); ElementHost.5.cs gives enumCodeTypeRSSEXP RssModel and RssExpColumn.
+        // GS1 DataBar (RSS); ElementHost.BarcodeAndNumbering.cs gives enumCodeTypeRSSEXP RssModel and RssExpColumn.
         CodeTypeDWRSS = 19,
         enumCodeRSSX = 19,
         enumCodeTypeRSSEXP = 19,
 
-        // iQR; ElementHost.5.cs gives enumCodeTypeMiCRo iQRModel, iQRCompress and QRversion.
+        // iQR; ElementHost.BarcodeAndNumbering.cs gives enumCodeTypeMiCRo iQRModel, iQRCompress and QRversion.
         codeiQR = 20,
         enumCodeQRSymbolModelA = 20,
         enumCodeTypeMiCRo = 20,

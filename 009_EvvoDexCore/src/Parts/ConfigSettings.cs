@@ -1,6 +1,6 @@
 using EvvoDex.Core.Parts.Figures;
 
-// ConfigSettings is a namespace, not a class: 005 ElementHost.4.cs imports both
+// ConfigSettings is a namespace, not a class: 005 ElementHost.ImageAndBarcode.cs imports both
 // EvvoDex.Core.Common and EvvoDex.Core.Parts and means EvvoDex.Core.Common.ConfigSettings there,
 // which a class of the same name in EvvoDex.Core.Parts would make ambiguous.
 namespace EvvoDex.Core.Parts.ConfigSettings
