@@ -1296,7 +1296,7 @@ namespace EvvoDex.Library.Barcode
                     System.Convert.ToSingle(renderingArea.Height));
                 // This must follow the matrix build: the translation elements were converted for
                 // pixel units, and the clip is applied in the same pixel space.
-                // Mono mend: libgdiplus keeps a clip in page units, so a caller's clip (the page's,
+                // Under Mono, libgdiplus keeps a clip in page units, so a caller's clip (the page's,
                 // in Document.Render) would shrink to pixels here; the part's own clip below stays.
                 g.ResetClip();
                 g.PageUnit = GraphicsUnit.Pixel;

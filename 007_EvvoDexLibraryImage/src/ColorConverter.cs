@@ -276,11 +276,9 @@ namespace EvvoDex.Library.Image {
             for(var y = 0; y < pixelHeight; y++) {
                 var offset = stride * y;
                 for(var x = 0; x < pixelWidth; x++) {
-                    // These names are swapped against the B, G, R byte order, but max and min do
-                    // not depend on channel order, so the grey level is still right.
-                    var r = pixels[offset + 0];
+                    var b = pixels[offset + 0];
                     var g = pixels[offset + 1];
-                    var b = pixels[offset + 2];
+                    var r = pixels[offset + 2];
 
                     int max, min;
 

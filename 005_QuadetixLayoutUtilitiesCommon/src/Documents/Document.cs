@@ -508,14 +508,14 @@ namespace Quadetix.LayoutUtilities.Common.Documents
 			get
 			{
 				Paper paper = Paper;
-				SizeD paperSizeic = new SizeD(paper.Width, paper.Height);
+				SizeD paperSize = new SizeD(paper.Width, paper.Height);
 				if (Landscape)
 				{
 					// 縦横向きが変更されている場合
-					paperSizeic.Width = paper.Height;
-					paperSizeic.Height = paper.Width;
+					paperSize.Width = paper.Height;
+					paperSize.Height = paper.Width;
 				}
-				return paperSizeic;
+				return paperSize;
 			}
 		}
 

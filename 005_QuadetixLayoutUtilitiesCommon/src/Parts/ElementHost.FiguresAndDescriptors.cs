@@ -688,7 +688,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 						bool add = true;
 						// Starts from the descriptor's own read-only state; only FieldText
 						// elements override it below.
-						bool reafOnly = pd.IsReadOnly;
+						bool readOnly = pd.IsReadOnly;
 						
 						// Figure properties are narrowed further by figure kind. An element type
 						// with no case here keeps every matching property.
@@ -804,10 +804,10 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 								case "PrinterFontReverse":
 								case "PrinterFontWidth":
 								case "PrinterFontHeight":
-									reafOnly = !UserSettings.Editor.PrinterFontEnable;
+									readOnly = !UserSettings.Editor.PrinterFontEnable;
 									break;
 								default:
-									reafOnly = UserSettings.Editor.PrinterFontEnable;
+									readOnly = UserSettings.Editor.PrinterFontEnable;
 									break;
 							}
 						}
@@ -815,7 +815,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 						{
 							// Each kept descriptor is wrapped so the read-only state computed here
 							// applies in the grid.
-							_propertyDescriptors.Add(new PartsPropertyDescriptor(pd, reafOnly));
+							_propertyDescriptors.Add(new PartsPropertyDescriptor(pd, readOnly));
 						}
 					}
 				}

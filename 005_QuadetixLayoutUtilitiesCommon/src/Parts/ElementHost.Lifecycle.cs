@@ -311,8 +311,8 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 
 
 		#region NameChanging
-		private NameChangingEventHandler p;
-		private EventHandler q;
+		private NameChangingEventHandler _nameChanging;
+		private EventHandler _propertyRefresh;
 
 		/// <summary>
 		/// NameChanging
@@ -321,7 +321,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 		{
 			add
 			{
-				NameChangingEventHandler handler = p;
+				NameChangingEventHandler handler = _nameChanging;
 				NameChangingEventHandler tempHandler;
 				do
 				{
@@ -329,13 +329,13 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 					NameChangingEventHandler newHandler =
 						(NameChangingEventHandler) Delegate.Combine(tempHandler , value);
 					handler = Interlocked.CompareExchange(
-						ref p ,
+						ref _nameChanging ,
 						newHandler , tempHandler);
 				} while ( handler != tempHandler );
 			}
 			remove
 			{
-				NameChangingEventHandler handler = p;
+				NameChangingEventHandler handler = _nameChanging;
 				NameChangingEventHandler tempHandler;
 				do
 				{
@@ -343,7 +343,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 					NameChangingEventHandler newHandler =
 						(NameChangingEventHandler) Delegate.Remove(tempHandler , value);
 					handler = Interlocked.CompareExchange(
-						ref p ,
+						ref _nameChanging ,
 						newHandler , tempHandler);
 				} while ( handler != tempHandler );
 			}
@@ -355,9 +355,9 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 		/// <param name="e"></param>
 		protected virtual void OnNameChanging(NameChangingEventArgs e)
 		{
-			if(p != null)
+			if(_nameChanging != null)
 			{
-				p(this , e);
+				_nameChanging(this , e);
 			}
 		}
 		#endregion
@@ -371,7 +371,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 		{
 			add
 			{
-				EventHandler handler = q;
+				EventHandler handler = _propertyRefresh;
 				EventHandler tempHandler;
 				do
 				{
@@ -379,13 +379,13 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 					EventHandler newHandler =
 						(EventHandler) Delegate.Combine(tempHandler , value);
 					handler = Interlocked.CompareExchange(
-						ref q ,
+						ref _propertyRefresh ,
 						newHandler , tempHandler);
 				} while ( handler != tempHandler );
 			}
 			remove
 			{
-				EventHandler handler = q;
+				EventHandler handler = _propertyRefresh;
 				EventHandler tempHandler;
 				do
 				{
@@ -393,7 +393,7 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 					EventHandler newHandler =
 						(EventHandler) Delegate.Remove(tempHandler , value);
 					handler = Interlocked.CompareExchange(
-						ref q ,
+						ref _propertyRefresh ,
 						newHandler , tempHandler);
 				} while ( handler != tempHandler );
 			}
@@ -405,9 +405,9 @@ namespace Quadetix.LayoutUtilities.Common.Parts
 		/// <param name="e"></param>
 		protected virtual void OnPropertyRefresh(EventArgs e)
 		{
-			if(q != null)
+			if(_propertyRefresh != null)
 			{
-				q(this , e);
+				_propertyRefresh(this , e);
 			}
 		}
 		#endregion

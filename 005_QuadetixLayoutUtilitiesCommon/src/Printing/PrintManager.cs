@@ -419,7 +419,7 @@ namespace Quadetix.LayoutUtilities.Common.Printing
 			bool retVal = false;
 			try
 			{
-				bool finded = false;
+				bool found = false;
 
 				foreach (PrinterNameInfo printerNameInfo in PrintManager.TargetPrinterList)
 				{
@@ -438,12 +438,12 @@ namespace Quadetix.LayoutUtilities.Common.Printing
 								break;
 							}
 						}
-						finded = true;
+						found = true;
 						break;
 					}
 				}
 
-				if (!finded)
+				if (!found)
 				{
 					foreach (PrinterNameInfo printerNameInfo in PrintManager.TargetPrinterList)
 					{
@@ -458,12 +458,12 @@ namespace Quadetix.LayoutUtilities.Common.Printing
 									break;
 								}
 							}
-							finded = true;
+							found = true;
 							break;
 						}
 					}
 				}
-				retVal = finded;
+				retVal = found;
 			}
 			catch (Exception err)
 			{
