@@ -479,9 +479,9 @@ namespace EvvoDex.Library.Image {
                     var col = gray[y, x];
                     var len = (byte)(col > hc ? 255 : 0);
 
-                    pixels[offset + 2] = (byte)len;
-                    pixels[offset + 1] = (byte)len;
-                    pixels[offset + 0] = (byte)len;
+                    pixels[offset + 2] = len;
+                    pixels[offset + 1] = len;
+                    pixels[offset + 0] = len;
 
                     offset += 4;
 
@@ -537,9 +537,9 @@ namespace EvvoDex.Library.Image {
                     // A pixel turns white only when its grey is strictly above the matrix entry.
                     var len = (byte)(gray > DM[r2, x % maxx] ? 255 : 0);
 
-                    pixels[offset + 2] = (byte)len;
-                    pixels[offset + 1] = (byte)len;
-                    pixels[offset + 0] = (byte)len;
+                    pixels[offset + 2] = len;
+                    pixels[offset + 1] = len;
+                    pixels[offset + 0] = len;
 
                     offset += 4;
                 }
@@ -560,9 +560,9 @@ namespace EvvoDex.Library.Image {
                     // every pixel black, and a negative one makes every pixel white.
                     var len = (byte)((gray > slant) ? 255 : 0);
 
-                    pixels[offset + 2] = (byte)len;
-                    pixels[offset + 1] = (byte)len;
-                    pixels[offset + 0] = (byte)len;
+                    pixels[offset + 2] = len;
+                    pixels[offset + 1] = len;
+                    pixels[offset + 0] = len;
 
                     offset += 4;
                 }

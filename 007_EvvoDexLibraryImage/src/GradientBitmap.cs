@@ -245,7 +245,7 @@ namespace EvvoDex.Library.Image {
 
                     // The angle is taken relative to the given angle and folded above 180, so the
                     // colour runs from 0 degrees to 180 and back, mirrored on both sides.
-                    theta = Angles.NormalizeDegree(Convert.ToDouble(theta) - angle);
+                    theta = Angles.NormalizeDegree(theta - angle);
                     if(theta > 180) {
                         theta = 360 - theta;
                     }
@@ -268,7 +268,7 @@ namespace EvvoDex.Library.Image {
             double ratio = 0;
             // A zero scale would divide by zero, so every pixel then takes ratio 0.
             if(scale != 0) {
-                ratio = (Convert.ToDouble(length / scale) * 100);
+                ratio = (length / scale * 100);
             }
 
             // The index is -1 before the first stop and colors.Length - 1 or more past the last

@@ -526,7 +526,7 @@ namespace Quadetix.LayoutUtilities.Common.Documents
 		{
 			get
 			{
-				return (Paper as Paper).Unit;
+				return Paper.Unit;
 			}
 		}
 
@@ -955,8 +955,8 @@ namespace Quadetix.LayoutUtilities.Common.Documents
             int height;
             foreach (Page page in _pages)
             {
-                width = (int)UnitTypeConverter.ToValue(drawing.DpiX, page.Unit, (page as Page).PaperSize.Width);
-                height = (int)UnitTypeConverter.ToValue(drawing.DpiY, page.Unit, (page as Page).PaperSize.Height);
+                width = (int)UnitTypeConverter.ToValue(drawing.DpiX, page.Unit, page.PaperSize.Width);
+                height = (int)UnitTypeConverter.ToValue(drawing.DpiY, page.Unit, page.PaperSize.Height);
 
                 width = Math.Max(width, 1);
                 height = Math.Max(height, 1);
@@ -966,7 +966,6 @@ namespace Quadetix.LayoutUtilities.Common.Documents
                 Graphics graphics = Graphics.FromImage(bitmap);
                 GraphicsState saveState = graphics.Save();
 
-                SizeD paperSize = (page as Page).PaperSize;
                 RectD drawRect = new RectD(0.0, 0.0, page.PaperSize.Width, page.PaperSize.Height);
 
                 drawing.BeginDraw(graphics, page.Unit);

@@ -2078,7 +2078,7 @@ namespace Quadetix.LayoutUtilities.Common.Exports
 										{
 											if (reader.NodeType == XmlNodeType.Text)
 											{
-												host.PrinterFontWidth = (uint)uint.Parse(reader.Value);
+												host.PrinterFontWidth = uint.Parse(reader.Value);
 											}
 										}
 										reader.Read();
@@ -2089,7 +2089,7 @@ namespace Quadetix.LayoutUtilities.Common.Exports
 										{
 											if (reader.NodeType == XmlNodeType.Text)
 											{
-												host.PrinterFontHeight = (uint)uint.Parse(reader.Value);
+												host.PrinterFontHeight = uint.Parse(reader.Value);
 											}
 										}
 										reader.Read();

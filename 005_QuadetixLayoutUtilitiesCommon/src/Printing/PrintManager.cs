@@ -59,7 +59,7 @@ namespace Quadetix.LayoutUtilities.Common.Printing
 				//反映されない事がある（反映されているようだが小数点が違う？）ので、下記の対応を取る。
 				//１ｍｍ＝８ｄｏｔ
 				//８／８．００７８７４＝０．９９９０１５７５
-				const float c_magic = (float)0.99901575f;
+				const float c_magic = 0.99901575f;
 				// Scales every edge of the printable area by 8/8.007874 (about 0.99901575) so its
 				// rounding matches 8 dots per mm at 203 dpi; for example a width of 300 becomes
 				// about 299.70. Any other resolution returns the driver's area unchanged.
