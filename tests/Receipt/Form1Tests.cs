@@ -49,11 +49,11 @@ namespace ReceiptPrint.Tests.Receipt
         private static string FindProgramFolder()
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "008_ReceiptPrint")))
+            while (!Directory.Exists(Path.Combine(dir.FullName, "ReceiptPrint")))
             {
                 dir = dir.Parent;
             }
-            return Path.Combine(dir.FullName, "008_ReceiptPrint");
+            return Path.Combine(dir.FullName, "ReceiptPrint");
         }
 
         private T Get<T>(string name, object owner = null)
