@@ -2660,7 +2660,7 @@ namespace Quadetix.LayoutUtilities.Common.Exports
 				{
 					switch (reader.Name)
 					{
-						case KEY_LAYOUT_FRAME_NAME:
+						case KEY_LAYOUT_PARTS_NAME:
 							node |= 0x00000001;
 							host.Name = reader.Value;
 							break;
