@@ -221,7 +221,7 @@ namespace EvvoDex.Library.Barcode
 		            base.BeginUpdate();
                     this._codeType = value;
                     //ISO/IEC 18004:2000 5.3.3 Codeword placement
-                    if (this._codeType == enumCodeType.codeQR || this._codeType == enumCodeType.codeiQR || this._codeType == enumCodeType.codeDmX)
+                    if (this.HasVersion)
                     {
                         // A change of code type can shrink the version range, so the stored
                         // version is clamped again. Get_Round_Version throws for other types,
@@ -344,7 +344,7 @@ namespace EvvoDex.Library.Barcode
                 {
 					base.BeginUpdate();
                     this._dmxModel = value;
-                    if (this._codeType == enumCodeType.codeQR || this._codeType == enumCodeType.codeiQR || this._codeType == enumCodeType.codeDmX)
+                    if (this.HasVersion)
                         this._qRversion = this.Get_Round_Version(this._qRversion);
                     base.EndUpdate(true);
                 }
@@ -523,7 +523,7 @@ namespace EvvoDex.Library.Barcode
                     this._modelNo = value;
                     // A model change can shrink the version range, so the version is clamped
                     // again, and model1M4 also caps the ECC level.
-                    if (this._codeType == enumCodeType.codeQR || this._codeType == enumCodeType.codeiQR || this._codeType == enumCodeType.codeDmX)
+                    if (this.HasVersion)
                         this._qRversion = this.Get_Round_Version(this._qRversion);
                     if (this._modelNo == enumModelNo.model1M4) this._eccLevel = this.Get_Valid_EccLevel(this._eccLevel);
                     base.EndUpdate(true);
@@ -955,7 +955,7 @@ namespace EvvoDex.Library.Barcode
                 {
 					base.BeginUpdate();
                     this._iqrModel = value;
-                    if (this._codeType == enumCodeType.codeQR || this._codeType == enumCodeType.codeiQR || this._codeType == enumCodeType.codeDmX)
+                    if (this.HasVersion)
                         this._qRversion = this.Get_Round_Version(this._qRversion);
                     base.EndUpdate(true);
                 }
@@ -1607,6 +1607,14 @@ namespace EvvoDex.Library.Barcode
 	        }			
 	        // MakeStatus is read only after Refresh, so it reflects the parameters set above.
 	        return (AxQRmakerAd.MakeStatus == (short)enumMakeStatus.makeSucceeded);
+        }
+
+        /// <summary>
+        /// QR, iQR and DataMatrix have a version, which Get_Round_Version clamps.
+        /// </summary>
+        private bool HasVersion
+        {
+            get { return this._codeType == enumCodeType.codeQR || this._codeType == enumCodeType.codeiQR || this._codeType == enumCodeType.codeDmX; }
         }
 
         /// <summary>
