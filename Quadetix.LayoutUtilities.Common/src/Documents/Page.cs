@@ -918,7 +918,6 @@ namespace Quadetix.LayoutUtilities.Common.Documents
 			}
 			allPartsBoundingBox.Dispose();
 			drawingPartsBoundingBox.Dispose();
-			if (!isShortingPage) this._renderLength = this._length;
 		}
 
 		/// <summary>
