@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
@@ -170,18 +172,21 @@ namespace Quadetix.LayoutUtilities.Common.Documents
                         case FileFormatType.Xml:
                             {
                                 SoapFormatter soapFormatter = new SoapFormatter();
+                                soapFormatter.Binder = new DocumentBinder();
                                 document = (Document)soapFormatter.Deserialize(fileStream);
                             }
                             break;
                         case FileFormatType.Binary:
                             {
                                 BinaryFormatter binaryFormatter = new BinaryFormatter();
+                                binaryFormatter.Binder = new DocumentBinder();
                                 document = (Document)binaryFormatter.Deserialize(fileStream);
                             }
                             break;
                         case FileFormatType.Text:
                             {
                                 SoapFormatter soapFormatter = new SoapFormatter();
+                                soapFormatter.Binder = new DocumentBinder();
                                 document = (Document)soapFormatter.Deserialize(fileStream);
                             }
                             break;
@@ -326,6 +331,52 @@ namespace Quadetix.LayoutUtilities.Common.Documents
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Print Layout の保存ファイルが持つ型だけを読み込むバインダーです
+        /// </summary>
+        private sealed class DocumentBinder : SerializationBinder
+        {
+            /// <summary>
+            /// Print Layout の部品を定義するアセンブリ
+            /// </summary>
+            private static readonly Assembly[] PartsAssemblies =
+            {
+                typeof(Document).Assembly, typeof(ObjectBase).Assembly, typeof(EvvoDex.Core.Parts.Frames.FrameBase).Assembly
+            };
+
+            /// <summary>
+            /// Print Layout の部品が保存する Framework の型
+            /// </summary>
+            private static readonly Type[] FrameworkTypes =
+            {
+                typeof(Type), Type.GetType("System.UnitySerializationHolder"), typeof(Version),
+                typeof(System.Drawing.Color), typeof(PointF), typeof(Image), typeof(Bitmap)
+            };
+
+            /// <summary>
+            /// 保存ファイルが持つ型でなければ読み込みを止めます
+            /// </summary>
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                string name = new AssemblyName(assemblyName).Name;
+                foreach (Assembly assembly in PartsAssemblies)
+                {
+                    if (assembly.GetName().Name == name)
+                    {
+                        return null;
+                    }
+                }
+                foreach (Type type in FrameworkTypes)
+                {
+                    if ((type.FullName == typeName) && (type.Assembly.GetName().Name == name))
+                    {
+                        return null;
+                    }
+                }
+                throw new SerializationException(typeName);
+            }
         }
     }
     #endregion
