@@ -114,7 +114,15 @@ namespace EvvoDex.Library.Controls
                         // DropDownWidth stays in effect.
                         foreach (string var_fontName in this.Items)
                         {
-                            var_fontFamily=new FontFamily(var_fontName);
+                            // A name that is no installed family gives no FontFamily.
+                            try
+                            {
+                                var_fontFamily=new FontFamily(var_fontName);
+                            }
+                            catch (ArgumentException)
+                            {
+                                var_fontFamily=null;
+                            }
 
                             if (var_fontFamily!=null)
                             {
@@ -340,7 +348,16 @@ namespace EvvoDex.Library.Controls
             Graphics var_gr=e.Graphics;
             RectangleF var_rect=e.Bounds;
             string var_fontName=this.Items[e.Index].ToString();
-            FontFamily var_fontFamily=new FontFamily(var_fontName);
+            FontFamily var_fontFamily;
+
+            try
+            {
+                var_fontFamily=new FontFamily(var_fontName);
+            }
+            catch (ArgumentException)
+            {
+                var_fontFamily=null;
+            }
 
             if (var_fontFamily==null)
             {

@@ -107,7 +107,12 @@ namespace EvvoDex.Library.Controls
                     var_fontSize=this.Text;
                 }
 
-                return Convert.ToDouble(var_fontSize);
+                // Text typed by the user that is empty or no number gives 0.
+                double var_size;
+
+                double.TryParse(var_fontSize, out var_size);
+
+                return var_size;
 
                 #endregion
             }
